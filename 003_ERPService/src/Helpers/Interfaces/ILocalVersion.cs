@@ -1,0 +1,7 @@
+namespace ERP_Service.Helpers.Interfaces
+{
+    public interface ILocalVersion
+    {
+        Task<string> getLocalVersion();
+    }
+}

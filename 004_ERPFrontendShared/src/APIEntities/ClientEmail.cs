@@ -1,0 +1,8 @@
+namespace ERP_Frontend.Shared.APIEntities
+{
+    public class ClientEmail
+    {
+        public long IdDocumento { get; set; }
+        public string Correo { get; set; }
+    }
+}

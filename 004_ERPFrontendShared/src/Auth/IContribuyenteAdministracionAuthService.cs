@@ -1,0 +1,9 @@
+using ERP_Frontend.Shared.DTOs;
+
+namespace ERP_Frontend.Shared.Auth
+{
+    public interface IContribuyenteAdministracionAuthService
+    {
+        ContribuyenteAdministracionDTO GetContribuyenteAdministracion(int idContribuyente);
+    }
+}

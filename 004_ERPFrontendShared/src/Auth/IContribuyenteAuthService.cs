@@ -1,0 +1,9 @@
+using ERP_Frontend.Shared.DTOs;
+
+namespace ERP_Frontend.Shared.Auth
+{
+    public interface IContribuyenteAuthService
+    {
+        ContribuyenteDTO GetContribuyente(int idContribuyente);
+    }
+}

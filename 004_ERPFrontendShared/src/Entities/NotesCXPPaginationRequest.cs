@@ -1,0 +1,22 @@
+using System;
+
+namespace ERP_Frontend.Shared.Entities
+{
+    /// <summary>
+    /// Request para paginación de notas de crédito/débito CXP con filtros específicos
+    /// </summary>
+    public class NotesCXPPaginationRequest : PaginationRequest
+    {
+        /// <summary>Fecha de inicio del rango</summary>
+        public DateTime startDate { get; set; }
+        
+        /// <summary>Fecha de fin del rango</summary>
+        public DateTime endDate { get; set; }
+        
+        /// <summary>ID del proveedor</summary>
+        public int? IdProveedor { get; set; }
+        
+        /// <summary>ID del tipo de nota</summary>
+        public int IdTipoNota { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ERP_Frontend.Shared.Utilities
+{
+    public partial class LocalResources
+    {
+    }
+}
