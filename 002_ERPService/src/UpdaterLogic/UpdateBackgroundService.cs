@@ -1,5 +1,6 @@
 using Microsoft.Extensions.Hosting;
 using Serilog;
+using ILogger = Serilog.ILogger;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -79,7 +79,7 @@ namespace ERP_Frontend.Shared.DTOs
     /// <summary>
     /// Counts per category. The per-category counts are expected to add up to TotalProducts.
     /// </summary>
-    public class ResumenConciliacionDTO
+    public partial class ResumenConciliacionDTO
     {
         public int TotalProductos { get; set; }
         public int ProductosCoincidentes { get; set; }

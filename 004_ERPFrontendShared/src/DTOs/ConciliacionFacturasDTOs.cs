@@ -21,7 +21,7 @@ namespace ERP_Frontend.Shared.DTOs
         public List<FacturaConciliadaDTO> Facturas { get; set; } = new();
     }
 
-    public class ResumenConciliacionDTO
+    public partial class ResumenConciliacionDTO
     {
         public int TotalMatchPerfecto { get; set; }
         public int TotalMatchParcial { get; set; }

@@ -179,7 +179,7 @@ namespace ERP_Frontend.Shared.DTOs
         /// </summary>
         public void onPrecioConImpuestoChange()
         {
-            Precio = getPriceWithNoTaxes(PrecioConImpuesto, IdTarifaImpuesto);
+            Precio = ProductExtensions.getPriceWithNoTaxes(PrecioConImpuesto, IdTarifaImpuesto);
             UtilidadPorcentaje = computeROI();
             MargenPorcentaje = computeMargen();
             UtilidadMonto = computeUtilidadMonto();

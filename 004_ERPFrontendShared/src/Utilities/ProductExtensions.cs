@@ -22,7 +22,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// logged and gives 2, so a line without a code lands with services. Example: a code
         /// starting with 8 gives 1, and one starting with 3 gives 2.
         /// </summary>
-        public static int ComputeProductType(string codigoCabys)
+        public static int ComputeProductType(this string codigoCabys)
         {
             if (string.IsNullOrWhiteSpace(codigoCabys))
             {
@@ -54,17 +54,17 @@ namespace ERP_Frontend.Shared.Utilities
         /// <summary>
         /// Anything not exempt and not non-subject counts as taxed, including an id no table knows.
         /// </summary>
-        public static bool EsGravado(string idTarifaImpuesto) =>
+        public static bool EsGravado(this string idTarifaImpuesto) =>
             !(ComputeExento(idTarifaImpuesto) || ComputeNoSujeta(idTarifaImpuesto));
 
         /// <summary>
         /// Both checks are exact string matches, so a padded or otherwise formatted id falls into
         /// the taxed case.
         /// </summary>
-        public static bool ComputeExento(string idTarifaImpuesto) =>
+        public static bool ComputeExento(this string idTarifaImpuesto) =>
             idTarifaImpuesto == "10";
 
-        public static bool ComputeNoSujeta(string idTarifaImpuesto) =>
+        public static bool ComputeNoSujeta(this string idTarifaImpuesto) =>
             idTarifaImpuesto == "01" || idTarifaImpuesto == "11";
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// tax code "08", plus a line with CABYS starting 2, subtotal 40 and tax code "10", give
         /// (100, 0).
         /// </summary>
-        public static (decimal TotalProductosGravados, decimal TotalServiciosGravados) CalcularMontosSurtidoPorTipo(string detalleSurtidosJson)
+        public static (decimal TotalProductosGravados, decimal TotalServiciosGravados) CalcularMontosSurtidoPorTipo(this string detalleSurtidosJson)
         {
             if (string.IsNullOrEmpty(detalleSurtidosJson))
                 return (0, 0);
@@ -132,7 +132,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// also lines with no tax entries at all. Example: a service line with subtotal 50 and an
         /// empty Impuestos array adds 50 to the second total.
         /// </summary>
-        public static (decimal TotalProductosExentos, decimal TotalServiciosExentos) CalcularMontosSurtidoExentosPorTipo(string detalleSurtidosJson)
+        public static (decimal TotalProductosExentos, decimal TotalServiciosExentos) CalcularMontosSurtidoExentosPorTipo(this string detalleSurtidosJson)
         {
             if (string.IsNullOrEmpty(detalleSurtidosJson))
                 return (0, 0);
@@ -188,7 +188,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// Counts lines with any tax code "01" or "11". Unlike the exempt sum, it leaves out lines
         /// with no taxes.
         /// </summary>
-        public static (decimal TotalProductosNoSujetos, decimal TotalServiciosNoSujetos) CalcularMontosSurtidoNoSujetosPorTipo(string detalleSurtidosJson)
+        public static (decimal TotalProductosNoSujetos, decimal TotalServiciosNoSujetos) CalcularMontosSurtidoNoSujetosPorTipo(this string detalleSurtidosJson)
         {
             if (string.IsNullOrEmpty(detalleSurtidosJson))
                 return (0, 0);
@@ -330,7 +330,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// <summary>
         /// Calcula el monto de descuento aplicando un porcentaje a un monto total
         /// </summary>
-        public static decimal CompoundDiscountAmount(decimal porcentaje, decimal montoTotal)
+        public static decimal CompoundDiscountAmount(this decimal porcentaje, decimal montoTotal)
         {
             if (montoTotal == 0)
                 return 0;
@@ -342,7 +342,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// <summary>
         /// Calcula el precio cobrado sin impuestos
         /// </summary>
-        public static decimal getPriceWithNoTaxes(decimal precioConImpuestos, string IdTarifaImpuesto)
+        public static decimal getPriceWithNoTaxes(this decimal precioConImpuestos, string IdTarifaImpuesto)
         {
             // Obtener el porcentaje de impuesto
             var tarifaImpuesto = LocalResources.tarifaImpuesto
@@ -389,7 +389,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// <summary>
         /// Calcula el precio cobrado con impuestos
         /// </summary>
-        public static decimal compoundPriceWithTaxes(decimal price, decimal taxesPercentage)
+        public static decimal compoundPriceWithTaxes(this decimal price, decimal taxesPercentage)
         {
             // Rates of zero or below leave the price as is.
             return taxesPercentage > 0
@@ -400,7 +400,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// <summary>
         /// Calcula el precio cobrado con impuestos
         /// </summary>
-        public static decimal compoundPriceWithTaxes(decimal price, ICollection<ProductoImpuestoDTO> productoImpuestos)
+        public static decimal compoundPriceWithTaxes(this decimal price, ICollection<ProductoImpuestoDTO> productoImpuestos)
         {
             // Only the first tax entry's id is used, so any further taxes on the product are not
             // added here. A null or empty collection, or a first entry without an id, returns the

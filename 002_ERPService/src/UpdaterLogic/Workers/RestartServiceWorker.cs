@@ -1,6 +1,7 @@
 using ERP_Service.UpdaterLogic.Singleton;
 using Microsoft.Extensions.Hosting;
 using Serilog;
+using ILogger = Serilog.ILogger;
 using System.ServiceProcess;
 
 namespace ERP_Service.UpdaterLogic.Workers

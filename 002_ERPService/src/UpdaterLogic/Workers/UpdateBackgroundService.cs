@@ -1,6 +1,7 @@
 using ERP_Service.UpdaterLogic.Singleton;
 using Microsoft.Extensions.Hosting;
 using Serilog;
+using ILogger = Serilog.ILogger;
 using System.Diagnostics;
 using System.IO.Compression;
 using System.ServiceProcess;
