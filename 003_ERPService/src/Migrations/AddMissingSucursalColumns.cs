@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace ERP_Service.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(AppDbContext))]
-    [Migration("20260428214958_AddMissingSucursalColumns")]
     public partial class AddMissingSucursalColumns : Migration
     {
         /// <inheritdoc />

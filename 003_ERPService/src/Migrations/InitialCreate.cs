@@ -12,8 +12,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace ERP_Service.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(AppDbContext))]
-    [Migration("20250521052138_UpdateSyncDate")]
     public partial class InitialCreate : Migration
     {
         /// <inheritdoc />
