@@ -1,0 +1,30 @@
+#!/usr/bin/env bash
+# Starts the ERP Service with all it needs: MariaDB, the trusted localhost certificate, the build,
+# then the service itself in the background (log: run/service.log). scripts/stop.sh stops it.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+ROOT=$PWD
+mkdir -p run
+
+bash scripts/db-start.sh
+
+# Trust the shipped localhost certificate (Debian's ca-certificates) so CertificateManager finds it.
+if ! cmp -s 003_ERPService/src/Certificado/localhost-cert.crt /usr/local/share/ca-certificates/erp-service-localhost.crt; then
+  cp 003_ERPService/src/Certificado/localhost-cert.crt /usr/local/share/ca-certificates/erp-service-localhost.crt
+  update-ca-certificates >/dev/null
+fi
+
+dotnet build 003_ERPService/ERP_Service.csproj -c Release -o run/service -v q -nologo
+
+cd run/service
+nohup dotnet ERP_Service.dll > "$ROOT/run/service.log" 2>&1 &
+echo $! > "$ROOT/run/service.pid"
+for i in $(seq 1 120); do
+  if curl -fsS http://localhost:52425/Print/Status >/dev/null 2>&1; then
+    echo "ERP Service started (pid $(cat "$ROOT/run/service.pid")), log: run/service.log"
+    exit 0
+  fi
+  kill -0 "$(cat "$ROOT/run/service.pid")" 2>/dev/null || { echo "ERP Service exited"; tail -50 "$ROOT/run/service.log"; exit 1; }
+  sleep 1
+done
+echo "ERP Service did not answer in time"; tail -50 "$ROOT/run/service.log"; exit 1
