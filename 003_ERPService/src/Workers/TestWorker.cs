@@ -36,7 +36,7 @@ namespace ERP_Service.Workers
         {
             // Configuration is read again on each tick, so a changed port name applies to the next
             // send; a missing configuration or an empty port name skips the send.
-            var config = _configuracionServicioRepository.GetFirst();
+            var config = _configuracionServicioRepository.GetConfigurations().FirstOrDefault();
             if (config == null)
             {
                 return;

@@ -24,7 +24,7 @@ namespace ERP_Service.Controllers
         public IActionResult GenerateQRCode(string Clave)
         {
 
-            var bitmap = QRGenerator.GenerateCode(Clave);
+            var bitmap = new System.Drawing.Bitmap(new MemoryStream(QRGenerator.GenerateCodeAsBytes(Clave)));
             var resized = ImageResizer.ResizeImage(bitmap, 100, 100);
             string base64Qr = ImageTransform.ToBase64(resized);
             return Ok(new Base64Response { Content = base64Qr});

@@ -1,7 +1,6 @@
 using ERP_Backend.Shared.Util;
 using ERP_Frontend.Shared.DTOs;
 using ERP_Frontend.Shared.Entities;
-using ERP_Frontend.Shared.Helpers;
 using ERP_Frontend.Shared.Utilities;
 using ERP_Service.API_Auth.Interfaces;
 using ERP_Service.API_Repositories.Interfaces;
@@ -107,7 +106,7 @@ namespace ERP_Service.Controllers
 
                 #region Login
 
-                if (!_authenticate.IsUserLoggedIn(idContribuyente))
+                if (!await _authenticate.IsUserLoggedIn(idContribuyente))
                 {
                     var login = await _authenticate.Login(idContribuyente);
                     if (!login)

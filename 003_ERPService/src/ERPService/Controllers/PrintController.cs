@@ -2,7 +2,7 @@ using PrintIt.Core;
 
 using Microsoft.AspNetCore.Mvc;
 
-namespace ERPService.Controllers
+namespace ERP_Service.Controllers
 {
     [ApiController]
     [Route("[controller]/[action]")]
