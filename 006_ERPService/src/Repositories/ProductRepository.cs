@@ -19,13 +19,14 @@ namespace ERP_Service.Repositories
             _context = context;
         }
 
-        public void SaveProducts(List<Producto> productos)
+        public (int added, int updated) SaveProducts(List<Producto> productos)
         {
             var productIdsInDB = _context.Producto.Where(x => productos.Select(i => i.IdProducto).Contains(x.IdProducto)).Select(i => i.IdProducto).ToList();
+            int added = 0, updated = 0;
 
             foreach (var product in productos.Where(x => productIdsInDB.Contains(x.IdProducto)))
             {
-                var productToUpdate = _context.Producto.Include(x => x.ProductoImpuestos).Include(x => x.ProductoPrecios).Include(x => x.ProductoDescuentos).Where(x => x.IdProducto == product.IdProducto).FirstOrDefault();
+                var productToUpdate = _context.Producto.Include(x => x.ProductoImpuestos).Include(x => x.ProductoPrecios).Where(x => x.IdProducto == product.IdProducto).FirstOrDefault();
                 if (productToUpdate == null)
                     continue;
 
@@ -33,13 +34,18 @@ namespace ERP_Service.Repositories
                     RemoveProduct(productToUpdate);
                 else
                     UpdateProductProperties(product, productToUpdate);
+                updated++;
             }
 
             var productosToInsert = productos.Where(x => !productIdsInDB.Contains(x.IdProducto) && x.Eliminado == false);
             foreach (var item in productosToInsert)
+            {
                 InsertProduct(item);
+                added++;
+            }
 
             _context.SaveChanges();
+            return (added, updated);
         }
 
         private void UpdateProductProperties(Producto product, Producto productToUpdate)
@@ -70,7 +76,6 @@ namespace ERP_Service.Repositories
             productToUpdate.PrecioLista = product.PrecioLista;
             productToUpdate.PrecioSugerido = product.PrecioSugerido;
             productToUpdate.PrecioUnitario = product.PrecioUnitario;
-            productToUpdate.ProductoDescuentos = product.ProductoDescuentos;
             productToUpdate.ProductoImpuestos = product.ProductoImpuestos;
             productToUpdate.ProductoPrecios = product.ProductoPrecios;
             productToUpdate.StockMaximo = product.StockMaximo;
@@ -78,6 +83,14 @@ namespace ERP_Service.Repositories
             productToUpdate.UltimaCompra = product.UltimaCompra;
             productToUpdate.UltimaVenta = product.UltimaVenta;
             productToUpdate.UnidadMedidaComercial = product.UnidadMedidaComercial;
+            productToUpdate.CodigoJalvofen = product.CodigoJalvofen;
+            productToUpdate.IdTipoTransaccion = product.IdTipoTransaccion;
+            productToUpdate.NumeroVinoSerie = product.NumeroVinoSerie;
+            productToUpdate.DetalleSurtidos = product.DetalleSurtidos;
+            productToUpdate.IdTipoIvacobradoFabrica = product.IdTipoIvacobradoFabrica;
+            productToUpdate.FormaFarmaceutica = product.FormaFarmaceutica;
+            productToUpdate.RegistroMedicamento = product.RegistroMedicamento;
+            productToUpdate.EsPaquete = product.EsPaquete;
         }
 
         private void InsertProduct(Producto productToInsert)
@@ -92,9 +105,44 @@ namespace ERP_Service.Repositories
             _context.Producto.Remove(productToRemove);
         }
 
+        public Producto Get(long id)
+        {
+            return _context.Producto.Find(id);
+        }
+
+        /// <summary>
+        /// The product with everything hanging off it: taxes, prices, equivalences, package lines
+        /// and presentations.
+        /// </summary>
+        public Producto GetComplete(long id)
+        {
+            return _context.Producto.Include(x => x.ProductoImpuestos).Include(x => x.ProductoPrecios)
+                .Include(x => x.ProductoEquivalenciaIdProductoNavigations)
+                .Include(x => x.ProductoLineaPaqueteIdProductoNavigations)
+                .Include(x => x.ProductoPresentacions)
+                .FirstOrDefault(x => x.IdProducto == id);
+        }
+
+        public List<ERP_Frontend.Shared.Entities.ProductoDescuento> GetDepartmentAndLine(int IdContribuyente, List<long> IdProductos)
+        {
+            return _context.Producto.Where(x => x.IdContribuyente == IdContribuyente && IdProductos.Contains(x.IdProducto))
+                .Select(x => new ERP_Frontend.Shared.Entities.ProductoDescuento { IdProducto = x.IdProducto, IdDepartamento = x.IdDepartamento, IdLinea = x.IdLinea })
+                .ToList();
+        }
+
+        /// <summary>
+        /// Like Find, with the equivalence codes loaded so the predicate and the caller can match on
+        /// them.
+        /// </summary>
+        public IEnumerable<Producto> FindByCodeAndEquivalence(Expression<System.Func<Producto, bool>> predicate)
+        {
+            return _context.Producto.Include(x => x.ProductoImpuestos).Include(x => x.ProductoPrecios)
+                .Include(x => x.ProductoEquivalenciaIdProductoNavigations).Where(predicate);
+        }
+
         public IEnumerable<Producto> Find(Expression<System.Func<Producto, bool>> predicate)
         {
-            return _context.Producto.Include(x => x.ProductoImpuestos).Include(x => x.ProductoPrecios).Include(x => x.ProductoDescuentos).Where(predicate);
+            return _context.Producto.Include(x => x.ProductoImpuestos).Include(x => x.ProductoPrecios).Where(predicate);
         }
 
         public IEnumerable<Producto> Find(PaginationRequest paginationRequest, Expression<System.Func<Producto, bool>> predicate, out int rowsCount)

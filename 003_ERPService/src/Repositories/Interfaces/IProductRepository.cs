@@ -16,7 +16,7 @@ namespace ERP_Service.Repositories.Interfaces
         /// Returns department and line data only for the product ids passed in, scoped to the given
         /// taxpayer.
         /// </summary>
-        List<ProductoDescuento> GetDepartmentAndLine(int IdContribuyente, List<long> IdProductos);
+        List<ERP_Frontend.Shared.Entities.ProductoDescuento> GetDepartmentAndLine(int IdContribuyente, List<long> IdProductos);
         IEnumerable<Producto> FindByCodeAndEquivalence(Expression<Func<Producto, bool>> predicate);
 
     }
