@@ -7,6 +7,7 @@
 using ERP_Frontend.Shared.Entities;
 using ERP_Service.Model;
 using ERP_Service.Repositories.Interfaces;
+using Microsoft.EntityFrameworkCore;
 using System.Linq.Dynamic.Core;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -26,7 +27,7 @@ namespace ERP_Service.Repositories
         /// Example: stored IDs 1 (active) and 2 (inactive) plus new IDs 3 (active) and 4 (inactive)
         /// give an update of 1, a delete of 2, an insert of 3, and nothing for 4.
         /// </summary>
-        public void SaveClients(List<Receptor> receptores)
+        public (int added, int updated) SaveClients(List<Receptor> receptores)
         {
             // One round trip finds which incoming IDs already exist, so the loops below can split
             // the batch without a query per record.
@@ -34,6 +35,7 @@ namespace ERP_Service.Repositories
                 .Where(i => receptores.Select(i => i.IdReceptor).Contains(i.IdReceptor))
                 .Select(i => i.IdReceptor)
                 .ToList();
+            int added = 0, updated = 0;
 
             foreach (var receptor in receptores.Where(x => receptorIdsInDB.Contains(x.IdReceptor)))
             {
@@ -46,6 +48,7 @@ namespace ERP_Service.Repositories
                     continue;
                 }
 
+                updated++;
                 if (!receptor.Estado)
                 {
                     RemoveProduct(receptorToUpdate);
@@ -61,11 +64,13 @@ namespace ERP_Service.Repositories
             foreach (var receptor in receptores.Where(x => !receptorIdsInDB.Contains(x.IdReceptor) && x.Estado))
             {
                 InsertProduct(receptor);
+                added++;
             }
 
             // Nothing reaches the database before this call, so updates, deletes and inserts are
             // all committed together here.
             _context.SaveChanges();
+            return (added, updated);
         }
 
         /// <summary>
@@ -97,6 +102,22 @@ namespace ERP_Service.Repositories
             receptorToUpdate.PlazoCredito = receptor.PlazoCredito;
             receptorToUpdate.Observaciones = receptor.Observaciones;
             receptorToUpdate.IdTipoPrecio = receptor.IdTipoPrecio;
+            receptorToUpdate.ClienteJalvofen = receptor.ClienteJalvofen;
+            receptorToUpdate.IdTipoPuntoVenta = receptor.IdTipoPuntoVenta;
+            receptorToUpdate.IdJalvofenRuta = receptor.IdJalvofenRuta;
+            receptorToUpdate.IdJalvofenZonaVenta = receptor.IdJalvofenZonaVenta;
+            receptorToUpdate.IdJalvofenVendedor = receptor.IdJalvofenVendedor;
+            receptorToUpdate.Latitud = receptor.Latitud;
+            receptorToUpdate.Longitud = receptor.Longitud;
+            receptorToUpdate.CodigoJalvofen = receptor.CodigoJalvofen;
+            receptorToUpdate.EstadoPv = receptor.EstadoPv;
+            receptorToUpdate.IdSucursal = receptor.IdSucursal;
+            receptorToUpdate.NombreRuta = receptor.NombreRuta;
+            receptorToUpdate.EsPatentado = receptor.EsPatentado;
+            receptorToUpdate.CodigoActividad = receptor.CodigoActividad;
+            receptorToUpdate.IdTipoDocumento = receptor.IdTipoDocumento;
+            receptorToUpdate.TiqueteSimplificado = receptor.TiqueteSimplificado;
+            receptorToUpdate.Activo = receptor.Activo;
         }
 
         private void InsertProduct(Receptor receptorToInsert)
@@ -121,6 +142,11 @@ namespace ERP_Service.Repositories
             var query = _context.Receptor.Where(predicate);
 
             return query;
+        }
+
+        public Receptor GetFirstAsNoTracking(Expression<Func<Receptor, bool>> predicate)
+        {
+            return _context.Receptor.AsNoTracking().FirstOrDefault(predicate);
         }
 
         public IEnumerable<Receptor> Find(PaginationRequest paginationRequest, Expression<Func<Receptor, bool>> predicate, out int rowsCount)
