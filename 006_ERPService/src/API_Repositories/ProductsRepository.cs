@@ -20,9 +20,9 @@ namespace ERP_Service.API_Repositories
         }
 
 
-        public async Task<List<Producto>> ListSync(DateTime date, int page)
+        public async Task<List<Producto>> ListSync(DateTime date, int page, string idSucursal)
         {
-            var response = await _httpClient.Get<List<Producto>>($"Producto/ListSync?date={HttpUtility.UrlEncode(date.ToString("yyyy-MM-dd HH:mm:ss"))}&page={page}");
+            var response = await _httpClient.Get<List<Producto>>($"Producto/ListSync?date={HttpUtility.UrlEncode(date.ToString("yyyy-MM-dd HH:mm:ss"))}&page={page}&idSucursal={idSucursal}");
             if (!response.Success)
             {
                 throw new ApplicationException(await response.GetBody());
