@@ -7,6 +7,7 @@
  * document from ListSync, and DeleteDocument removes the row entirely.
  */
 using ERP_Frontend.Shared.DTOs;
+using ERP_Frontend.Shared.Entities;
 using ERP_Service.Model;
 using ERP_Service.Repositories.Interfaces;
 using Microsoft.EntityFrameworkCore;
@@ -85,6 +86,56 @@ namespace ERP_Service.Repositories
             return _context.SaveChanges() > 0;
         }
 
+        public bool UpdateError(long IdFacturaOffline, string error)
+        {
+            FacturaOffline? document = _context.FacturaOffline.FirstOrDefault(x => x.IdFacturaOffline == IdFacturaOffline);
+            if (document == null) return false;
+            document.UltimoError = error;
+            _context.SaveChanges();
+            return true;
+        }
+
+        public bool ClearError(long IdFacturaOffline)
+        {
+            return UpdateError(IdFacturaOffline, null);
+        }
+
+        /// <summary>
+        /// Lists this taxpayer's unsent documents, newest first, filtered by the emission date range
+        /// (both days included) and by the search text on the receiver's name or id number.
+        /// </summary>
+        public PaginationResponse<FacturaOfflineDTO> ListPendingPaginated(int IdContribuyente, FacturaOfflinePaginationRequest paginationRequest)
+        {
+            var pending = _context.FacturaOffline.Where(x => x.IdContribuyente == IdContribuyente && !x.EnviadoAlAPI);
+            var query = pending;
+            if (paginationRequest.startDate.HasValue)
+                query = query.Where(x => x.FechaEmision >= paginationRequest.startDate.Value.Date);
+            if (paginationRequest.endDate.HasValue)
+                query = query.Where(x => x.FechaEmision < paginationRequest.endDate.Value.Date.AddDays(1));
+            var search = paginationRequest.search?.value;
+            if (!string.IsNullOrEmpty(search))
+                query = query.Where(x => x.RNombre.Contains(search) || x.RIdentificacionNumero.Contains(search));
+
+            return new PaginationResponse<FacturaOfflineDTO>
+            {
+                draw = paginationRequest.draw,
+                recordsTotal = pending.Count(),
+                recordsFiltered = query.Count(),
+                data = query.OrderByDescending(x => x.IdFacturaOffline)
+                    .Skip(paginationRequest.start ?? 0).Take(paginationRequest.length ?? 10)
+                    .Select(x => new FacturaOfflineDTO
+                    {
+                        IdFacturaOffline = x.IdFacturaOffline,
+                        FechaEmision = x.FechaEmision,
+                        RNombre = x.RNombre,
+                        RIdentificacionNumero = x.RIdentificacionNumero,
+                        TotalComprobante = x.TotalComprobante,
+                        Moneda = x.Moneda,
+                        UltimoError = x.UltimoError
+                    }).ToList()
+            };
+        }
+
         
 
         /// <summary>
@@ -133,7 +184,7 @@ namespace ERP_Service.Repositories
                 NumeroConsecutivo = document.NumeroConsecutivo ?? "",
                 OtrasSenasExtranjero = document.OtrasSenasExtranjero,
                 PlazoCredito = document.PlazoCredito,
-                RBarrio = document.RBarrio,
+                RBarrio = byte.TryParse(document.RBarrio, out var barrio) ? barrio : (byte?)null,
                 RCanton = document.RCanton,
                 RCodigoPais = document.RCodigoPais,
                 RCorreoElectronico = document.RCorreoElectronico,
@@ -280,7 +331,7 @@ namespace ERP_Service.Repositories
                 OtrasSenasExtranjero = facturaOffline.OtrasSenasExtranjero,
                 PlazoCredito = facturaOffline.PlazoCredito,
                 PlazoCreditoEnDias = plazoCreditoEnDias,
-                RBarrio = facturaOffline.RBarrio,
+                RBarrio = facturaOffline.RBarrio?.ToString(),
                 RCanton = facturaOffline.RCanton,
                 RCodigoPais = facturaOffline.RCodigoPais,
                 RCorreoElectronico = facturaOffline.RCorreoElectronico,
