@@ -1,6 +1,7 @@
 using ERP_Frontend.Shared.Auth;
 using ERP_Frontend.Shared.Http;
 using ERP_Frontend.Shared.Http.Interfaces;
+using ERP_Frontend.Shared.Repositories;
 using ERP_Frontend.Shared.Repositories.Interfaces;
 using ERP_Frontend.Shared.Utilities;
 using ERP_Frontend.Shared.Utilities.Interfaces;
