@@ -44,10 +44,19 @@ namespace ERP_Service.Migrations
                 name: "FechaSincronizacion");
 
             migrationBuilder.DropTable(
+                name: "ProductoEquivalencia");
+
+            migrationBuilder.DropTable(
                 name: "ProductoImpuesto");
 
             migrationBuilder.DropTable(
+                name: "ProductoLineaPaquete");
+
+            migrationBuilder.DropTable(
                 name: "ProductoPrecio");
+
+            migrationBuilder.DropTable(
+                name: "ProductoPresentacion");
 
             migrationBuilder.DropTable(
                 name: "ReceptorOtrosValores");

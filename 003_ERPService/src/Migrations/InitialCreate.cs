@@ -3,6 +3,7 @@
  * EF Core records the id in the Migration attribute, not the class name, in its history table to
  * tell whether Up has already run.
  */
+using System;
 using ERP_Service.Model;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
@@ -17,14 +18,17 @@ namespace ERP_Service.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Both columns are non-nullable bigint, so every row must name one taxpayer and one
+            // Both key columns are non-nullable, so every row must name one taxpayer and one
             // activity.
             migrationBuilder.CreateTable(
                 name: "ContribuyenteActividadEconomica",
                 columns: table => new
                 {
-                    IdContribuyente = table.Column<long>(type: "bigint", nullable: false),
-                    IdActividadEconomica = table.Column<long>(type: "bigint", nullable: false)
+                    IdContribuyente = table.Column<int>(type: "int", nullable: false),
+                    IdActividadEconomica = table.Column<string>(type: "varchar(6)", unicode: false, maxLength: 6, nullable: false),
+                    ActividadPrincipal = table.Column<bool>(type: "tinyint(1)", nullable: false),
+                    Eliminado = table.Column<bool>(type: "tinyint(1)", nullable: false),
+                    FechaRegistro = table.Column<DateTime>(type: "datetime", nullable: false)
                 },
                 constraints: table =>
                 {
