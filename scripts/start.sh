@@ -14,7 +14,7 @@ if ! cmp -s 003_ERPService/src/Certificado/localhost-cert.crt /usr/local/share/c
   update-ca-certificates >/dev/null
 fi
 
-dotnet build 003_ERPService/ERP_Service.csproj -c Release -o run/service -v q -nologo
+dotnet build 003_ERPService/ERP_Service.csproj -c Release -o run/service -v q -nologo -clp:ErrorsOnly
 
 cd run/service
 nohup dotnet ERP_Service.dll > "$ROOT/run/service.log" 2>&1 &
