@@ -8,11 +8,7 @@ mkdir -p run
 
 bash scripts/db-start.sh
 
-# Trust the shipped localhost certificate (Debian's ca-certificates) so CertificateManager finds it.
-if ! cmp -s 003_ERPService/src/Certificado/localhost-cert.crt /usr/local/share/ca-certificates/erp-service-localhost.crt; then
-  cp 003_ERPService/src/Certificado/localhost-cert.crt /usr/local/share/ca-certificates/erp-service-localhost.crt
-  update-ca-certificates >/dev/null
-fi
+bash scripts/trust-cert.sh
 
 dotnet build 003_ERPService/ERP_Service.csproj -c Release -o run/service -v q -nologo -clp:ErrorsOnly
 
