@@ -1,32 +1,13 @@
 using ERP_Frontend.Shared.Http.Interfaces;
 using ERP_Service.API_Repositories.Interfaces;
 using ERP_Service.Model;
-using System;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-using System.Web;
 
 namespace ERP_Service.API_Repositories
 {
-    public class PresentacionProductoAPIRepository : IPresentacionProductoRepository
+    public class PresentacionProductoAPIRepository : ListSyncRepository<PresentacionProducto>, IPresentacionProductoRepository
     {
-        private readonly IHttpService _httpClient;
-
-        public PresentacionProductoAPIRepository(IHttpService httpService)
+        public PresentacionProductoAPIRepository(IHttpService httpService) : base(httpService, "PresentacionProducto")
         {
-            _httpClient = httpService;
-        }
-
-        public async Task<List<PresentacionProducto>> ListSync(DateTime date, int page)
-        {
-            var response = await _httpClient.Get<List<PresentacionProducto>>($"PresentacionProducto/ListSync?date={HttpUtility.UrlEncode(date.ToString("yyyy-MM-dd HH:mm:ss"))}&page={page}");
-
-            if (!response.Success)
-            {
-                throw new ApplicationException((await response.GetBody()) + " | ReasonPhrase: " + response?.HttpResponseMessage?.ReasonPhrase);
-            }
-
-            return response.Response ?? new List<PresentacionProducto>();
         }
     }
 }
