@@ -12,6 +12,7 @@ namespace ERP_Service.Model
         [StringLength(6)]
         [Unicode(false)]
         public string IdActividadEconomica { get; set; } = null!;
+        [Required]
         [StringLength(200)]
         [Unicode(false)]
         public string Nombre { get; set; } = null!;

@@ -17,14 +17,17 @@ public class Contribuyente
     [DatabaseGenerated(DatabaseGeneratedOption.None)]
     public int IdContribuyente { get; set; }
 
+    [Required]
     [StringLength(80)]
     [Unicode(false)]
     public string Nombre { get; set; } = null!;
 
+    [Required]
     [StringLength(2)]
     [Unicode(false)]
     public string IdentificacionTipo { get; set; } = null!;
 
+    [Required]
     [StringLength(12)]
     [Unicode(false)]
     public string IdentificacionNumero { get; set; } = null!;
@@ -37,6 +40,7 @@ public class Contribuyente
     [Unicode(false)]
     public string NombreComercial { get; set; }
 
+    [Required]
     [StringLength(60)]
     [Unicode(false)]
     public string CorreoElectronico { get; set; } = null!;
@@ -75,6 +79,7 @@ public class Contribuyente
     [Column("Fax_NumTelefono")]
     public int? FaxNumTelefono { get; set; }
 
+    [Required]
     [Column("Hacienda_Usuario")]
     [StringLength(150)]
     [Unicode(false)]
@@ -84,6 +89,7 @@ public class Contribuyente
     /// Stored as a varchar of up to 150 characters; this model applies no transformation to the
     /// value.
     /// </summary>
+    [Required]
     [Column("Hacienda_Contrasena")]
     [StringLength(150)]
     [Unicode(false)]
@@ -103,6 +109,7 @@ public class Contribuyente
     [Column(TypeName = "datetime")]
     public DateTime FechaPago { get; set; }
 
+    [Required]
     [StringLength(3)]
     [Unicode(false)]
     public string CodigoPais { get; set; }

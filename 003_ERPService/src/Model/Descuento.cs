@@ -21,10 +21,12 @@ public class Descuento
     [Unicode(false)]
     public string Naturaleza { get; set; }
 
+    [Required]
     [StringLength(2)]
     [Unicode(false)]
     public string IdOrigenDescuento { get; set; } = null!;
 
+    [Required]
     [StringLength(2)]
     [Unicode(false)]
     public string IdTipoDescuento { get; set; } = null!;

@@ -29,6 +29,7 @@ namespace ERP_Service.Model
         [Column(TypeName = "decimal(16, 3)")]
         public decimal Cantidad { get; set; }
 
+        [Required]
         [StringLength(15)]
         [Unicode(false)]
         public string UnidadMedida { get; set; } = null!;
@@ -108,10 +109,13 @@ namespace ERP_Service.Model
         /// These JSON columns hold discount, tax and code sub-records serialized as text; the model
         /// does not validate their contents.
         /// </summary>
+        [Required]
         public string FacturaDescuentoJSON { get; set; }
 
+        [Required]
         public string ImpuestoFacturaJSON { get; set; }
 
+        [Required]
         public string DetalleFacturaCodigoJSON { get; set; }
 
         public string DetalleSurtidos { get; set; }

@@ -23,6 +23,7 @@ namespace ERP_Service.Model
         [Column(TypeName = "decimal(16, 3)")]
         public decimal Cantidad { get; set; }
 
+        [Required]
         [StringLength(15)]
         [Unicode(false)]
         public string UnidadMedida { get; set; } = null!;
@@ -74,10 +75,13 @@ namespace ERP_Service.Model
         /// Same role as the invoice line's FacturaDescuentoJSON, ImpuestoFacturaJSON and
         /// DetalleFacturaCodigoJSON, but with different column names.
         /// </summary>
+        [Required]
         public string DescuentoJSON { get; set; }
 
+        [Required]
         public string ImpuestoJSON { get; set; }
 
+        [Required]
         public string DetalleCodigoJSON { get; set; }
 
         public string DetalleSurtidos { get; set; }

@@ -441,6 +441,7 @@ public class FacturaOffline
     /// <summary>
     /// Indica el tipo de pago que se utiliza en la factura
     /// </summary>
+    [Required]
     public string IdMedioPago { get; set; }
 
     /// <summary>
@@ -513,21 +514,25 @@ public class FacturaOffline
 
     // Campos para guardar los datos de las listas
 
+    [Required]
     public string FacturaOtrosCargoJSON { get; set; }
     /// <summary>
     /// These JSON columns have no length or Unicode attribute, so they map to the provider's
     /// unbounded Unicode text. EF Core stores and returns the strings unchanged. Whatever
     /// serializes these lists must still be able to read every row already stored.
     /// </summary>
+    [Required]
     public string FacturaReferenciaJSON { get; set; }
     /// <summary>
     /// The name differs from the quote's MedioPagoJSON, so a copy by property name does not carry
     /// this value across.
     /// </summary>
+    [Required]
     public string MedioPagoFacturaJSON { get; set; }
     /// <summary>
     /// This is the only JSON property whose name also exists on FacturaProformaOffline.
     /// </summary>
+    [Required]
     public string OtroTextoJSON { get; set; }
 
     /// <summary>
@@ -544,6 +549,7 @@ public class FacturaOffline
     /// <summary>
     /// Clave del documento electrónico.
     /// </summary>
+    [Required]
     [StringLength(50)]
     [Unicode(false)]
     public string Clave { get; set; } = null;
@@ -551,6 +557,7 @@ public class FacturaOffline
     /// <summary>
     /// Número consecutivo del documento electrónico.
     /// </summary>
+    [Required]
     [StringLength(20)]
     [Unicode(false)]
     public string NumeroConsecutivo { get; set; } = null;
@@ -558,6 +565,7 @@ public class FacturaOffline
     /// <summary>
     /// Condición que tuvo la venta.
     /// </summary>
+    [Required]
     [StringLength(2)]
     [Unicode(false)]
     public string CondicionVenta { get; set; } = null;
@@ -565,6 +573,7 @@ public class FacturaOffline
     /// <summary>
     /// Moneda de los montos de la factura.
     /// </summary>
+    [Required]
     [StringLength(3)]
     [Unicode(false)]
     public string Moneda { get; set; }

@@ -332,6 +332,7 @@ public class FacturaProformaOffline
     /// <summary>
     /// Moneda de los montos de la factura.
     /// </summary>
+    [Required]
     [StringLength(3)]
     [Unicode(false)]
     public string Moneda { get; set; } = null;
@@ -349,22 +350,27 @@ public class FacturaProformaOffline
 
     // Campos para guardar los datos de las listas
 
+    [Required]
     public string OtrosCargoJSON { get; set; }
     /// <summary>
     /// This property and OtrosCargoJSON correspond to FacturaReferenciaJSON and
     /// FacturaOtrosCargoJSON on FacturaOffline. Because the names differ, converting a quote must
     /// map them explicitly.
     /// </summary>
+    [Required]
     public string ReferenciaJSON { get; set; }
     /// <summary>
     /// Corresponds to MedioPagoFacturaJSON on FacturaOffline.
     /// </summary>
+    [Required]
     public string MedioPagoJSON { get; set; }
+    [Required]
     public string OtroTextoJSON { get; set; }
 
     /// <summary>
     /// Número consecutivo del documento electrónico.
     /// </summary>
+    [Required]
     [StringLength(20)]
     [Unicode(false)]
     public string NumeroConsecutivo { get; set; } = null;
@@ -372,6 +378,7 @@ public class FacturaProformaOffline
     /// <summary>
     /// Condición que tuvo la venta.
     /// </summary>
+    [Required]
     [StringLength(2)]
     [Unicode(false)]
     public string CondicionVenta { get; set; } = null;
@@ -380,6 +387,7 @@ public class FacturaProformaOffline
     /// EF Core does not read System.ComponentModel.DefaultValueAttribute, so the "01" on a new
     /// instance comes only from the initializer. Assigning null replaces it.
     /// </summary>
+    [Required]
     [StringLength(2)]
     [Unicode(false)]
     [DefaultValue("01")]

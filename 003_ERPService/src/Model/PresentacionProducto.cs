@@ -31,6 +31,7 @@ public class PresentacionProducto
     [Unicode(false)]
     public string? Codigo { get; set; }
 
+    [Required]
     [StringLength(3)]
     [Unicode(false)]
     public string? IdSucursal { get; set; }

@@ -42,25 +42,30 @@ public class Producto
     public int IdContribuyente { get; set; }
 
     /// <summary>
-    /// Declared nullable yet initialized with null!, so these start as null and the column may hold
-    /// null.
+    /// Declared nullable yet initialized with null!, so these start as null, though the column does
+    /// not take null.
     /// </summary>
+    [Required]
     [StringLength(3)]
     [Unicode(false)]
     public string? IdMoneda { get; set; } = null!;
 
+    [Required]
     [StringLength(20)]
     [Unicode(false)]
     public string? Codigo { get; set; } = null!;
 
+    [Required]
     [StringLength(2)]
     [Unicode(false)]
     public string? IdTipoCodigoProducto { get; set; } = null!;
 
+    [Required]
     [StringLength(15)]
     [Unicode(false)]
     public string? UnidadMedida { get; set; } = null!;
 
+    [Required]
     [StringLength(200)]
     [Unicode(false)]
     public string? Detalle { get; set; } = null!;

@@ -25,6 +25,7 @@ public class ProductoEquivalencia
 
     public long? IdProductoEquivalente { get; set; }
 
+    [Required]
     [StringLength(20)]
     [Unicode(false)]
     public string? Codigo { get; set; } = null!;

@@ -21,9 +21,10 @@ public class Receptor : IClientFilterable
     public int IdContribuyente { get; set; }
 
     /// <summary>
-    /// Non-nullable in C# but has no Required attribute; the null! initializer only silences the
+    /// Non-nullable in C#; the null! initializer only silences the
     /// compiler until EF loads a value.
     /// </summary>
+    [Required]
     [StringLength(80)]
     [Unicode(false)]
     public string Nombre { get; set; } = null!;
@@ -32,6 +33,7 @@ public class Receptor : IClientFilterable
     [Unicode(false)]
     public string? IdentificacionNumero { get; set; }
 
+    [Required]
     [StringLength(2)]
     [Unicode(false)]
     public string? IdentificacionTipo { get; set; }

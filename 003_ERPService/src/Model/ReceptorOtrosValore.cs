@@ -20,6 +20,7 @@ public class ReceptorOtrosValore
 
     public int IdReceptor { get; set; }
 
+    [Required]
     [StringLength(60)]
     [Unicode(false)]
     public string Nombre { get; set; } = null!;
@@ -29,12 +30,14 @@ public class ReceptorOtrosValore
     /// <summary>
     /// This column lacks Unicode(false), so unlike its neighbours it maps to a Unicode string type.
     /// </summary>
+    [Required]
     [StringLength(2)]
     public string IdTipoCampo { get; set; } = null!;
 
     /// <summary>
     /// Column name NombreXML differs in case from the property name.
     /// </summary>
+    [Required]
     [Column("NombreXML")]
     [StringLength(500)]
     [Unicode(false)]

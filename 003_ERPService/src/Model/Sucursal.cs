@@ -30,6 +30,7 @@ public class Sucursal
     public bool? LecturaCodigoBalanza { get; set; }
     public bool? InfoDeSucursalEnTiquetes { get; set; }
 
+    [Required]
     [StringLength(50)]
     [Unicode(false)]
     public string Nombre { get; set; } = null!;

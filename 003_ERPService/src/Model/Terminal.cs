@@ -24,6 +24,7 @@ public class Terminal
     [Unicode(false)]
     public string IdTerminal { get; set; } = null!;
 
+    [Required]
     [StringLength(50)]
     [Unicode(false)]
     public string Nombre { get; set; } = null!;

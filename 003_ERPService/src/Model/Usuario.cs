@@ -17,18 +17,22 @@ public class Usuario
     [DatabaseGenerated(DatabaseGeneratedOption.None)]
     public int IdUsuario { get; set; }
 
+    [Required]
     [StringLength(20)]
     [Unicode(false)]
     public string Cedula { get; set; } = null!;
 
+    [Required]
     [StringLength(80)]
     [Unicode(false)]
     public string Nombre { get; set; } = null!;
 
+    [Required]
     [StringLength(50)]
     [Unicode(false)]
     public string Correo { get; set; } = null!;
 
+    [Required]
     [StringLength(200)]
     [Unicode(false)]
     public string Contrasena { get; set; } = null!;

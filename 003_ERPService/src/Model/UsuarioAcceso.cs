@@ -152,10 +152,12 @@ public class UsuarioAcceso
     /// With IdContribuyente and IdTerminal this matches the Terminal key in shape and length. No
     /// foreign key is declared, though, so the model does not check that the terminal exists.
     /// </summary>
+    [Required]
     [StringLength(3)]
     [Unicode(false)]
     public string IdSucursal { get; set; } = null!;
 
+    [Required]
     [StringLength(5)]
     [Unicode(false)]
     public string IdTerminal { get; set; } = null!;
