@@ -10,6 +10,9 @@ bash scripts/db-start.sh
 
 bash scripts/trust-cert.sh
 
+# Update server stand-in for UpdateBackgroundService (stubs/UpdateFeed, http://127.0.0.1:52490)
+bash stubs/UpdateFeed/serve.sh
+
 dotnet build 003_ERPService/ERP_Service.csproj -c Release -o run/service -v q -nologo -clp:ErrorsOnly
 
 cd run/service

@@ -268,7 +268,7 @@ internal class Program
 
             builder.Services.AddSingleton<IUpdateStatus, UpdateStatus>();
             builder.Services.AddHostedService<UpdateBackgroundService>(p =>
-                new UpdateBackgroundService(Log.Logger, serviceName, localDirectory, checkInterval, p.GetRequiredService<IUpdateStatus>(), p.GetRequiredService<IHttpClientFactory>()));
+                new UpdateBackgroundService(Log.Logger, serviceName, localDirectory, checkInterval, p.GetRequiredService<IUpdateStatus>(), p.GetRequiredService<IHttpClientFactory>(), builder.Configuration));
             builder.Services.AddHostedService<ERP_Service.Updater.Workers.KeepServiceRunningWorker>(p =>
                 new ERP_Service.Updater.Workers.KeepServiceRunningWorker(Log.Logger, serviceName, p.GetRequiredService<IUpdateStatus>()));
             builder.Services.AddHostedService<RestartServiceWorker>(p =>

@@ -21,7 +21,7 @@ namespace ERP_Service.UpdaterLogic.Workers
         private readonly IUpdateStatus _updateStatus;
         private readonly IHttpClientFactory _httpClientFactory;
 
-        public UpdateBackgroundService(ILogger Logger, string ServiceName, string LocalDirectory, TimeSpan checkInterval, IUpdateStatus updateStatus, IHttpClientFactory httpClientFactory)
+        public UpdateBackgroundService(ILogger Logger, string ServiceName, string LocalDirectory, TimeSpan checkInterval, IUpdateStatus updateStatus, IHttpClientFactory httpClientFactory, IConfiguration configuration)
         {
             _logger = Logger;
             serviceName = ServiceName;
@@ -29,6 +29,8 @@ namespace ERP_Service.UpdaterLogic.Workers
             _checkInterval = checkInterval;
             _updateStatus = updateStatus;
             _httpClientFactory = httpClientFactory;
+            versionUrl = configuration["UpdateServer:VersionUrl"] ?? versionUrl;
+            releaseUrl = configuration["UpdateServer:ReleaseUrl"] ?? releaseUrl;
 
         }
 
