@@ -92,6 +92,10 @@ internal class Program
             // Cargar appsettings.Production.json
             builder.Configuration.AddJsonFile("appsettings.Production.json", optional: false, reloadOnChange: true);
 
+            // Tarifas de impuesto (LocalResources) que leen ProductExtensions y los detalles de documento
+            LocalResources.tarifaImpuesto = System.Text.Json.JsonSerializer.Deserialize<List<ERP_Frontend.Shared.DTOs.TarifaImpuestoDTO>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "tarifaImpuesto.json")));
+            LocalResources.tarifaImpuestos = LocalResources.tarifaImpuesto.ToDictionary(x => x.IdTarifaImpuesto, x => x.Porcentaje);
+
             builder.Services.AddSingleton<IConfiguration>(builder.Configuration);
 
             // 🟢 CORS configurado como antes
