@@ -7,8 +7,9 @@
  *        made by ERP_Backend.Auth's TokenService with the same JwtSettings key, or 401.
  *   POST api/Authentication/RegenerateToken       a fresh token for a still valid one.
  *   GET  api/{Kind}/ListSync?date=&page=          records of the token's taxpayer changed after
- *        the date, 50 to a page (page 1 first), an empty page past the end.
- *   GET  api/Producto/SyncProduct, api/Receptor/SyncClient  one record by id.
+ *        the date (also read from lastSyncDate), 50 to a page (page 1 first), an empty page past the end.
+ *   GET  api/Producto/SyncProduct, api/Receptor/SyncClient, POST api/Receptor/SyncClient/{id}
+ *        one record by id.
  *   POST api/Factura/Post                         keeps (received-invoices.json) and logs it.
  */
 using System.Globalization;
@@ -86,6 +87,8 @@ UserToken MakeToken(JsonObject data, int idContribuyente, string? idSucursal, st
         Nombre = nombre,
         Correo = (string?)contribuyente?["CorreoElectronico"] ?? "",
         IsServicioLocal = true,
+        Contribuyente = new ContribuyenteDTO { IdContribuyente = idContribuyente, Nombre = nombre,
+            FechaPago = DateTime.TryParse((string?)contribuyente?["FechaPago"], CultureInfo.InvariantCulture, DateTimeStyles.None, out var pago) ? pago : DateTime.Today },
         Acceso = new UsuarioAccesoDTO
         {
             IdContribuyente = idContribuyente,
@@ -120,14 +123,14 @@ app.MapPost("/api/Authentication/RegenerateToken", (TokenInfo info, HttpContext 
         ? Results.Json(MakeToken(ReadData(), info.IdContribuyente, info.IdSucursal, info.IdTerminal))
         : Results.Json(new UserToken(), statusCode: 401)).RequireAuthorization();
 
-app.MapGet("/api/{kind}/ListSync", (string kind, string date, int page, HttpContext http) =>
+app.MapGet("/api/{kind}/ListSync", (string kind, string? date, string? lastSyncDate, int page, HttpContext http) =>
 {
     if (!idFields.ContainsKey(kind)) return Results.NotFound();
-    if (!DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.None, out var since))
+    if (!DateTime.TryParse(date ?? lastSyncDate, CultureInfo.InvariantCulture, DateTimeStyles.None, out var since))
         return Results.BadRequest("date");
     var idContribuyente = TaxpayerOf(http);
-    // Any other query value (such as idSucursal) filters the records that carry that field.
-    var filters = http.Request.Query.Where(q => q.Key is not ("date" or "page")).ToList();
+    // Any other non-empty query value (such as idSucursal) filters the records that carry that field.
+    var filters = http.Request.Query.Where(q => q.Key is not ("date" or "lastSyncDate" or "page") && !string.IsNullOrEmpty(q.Value)).ToList();
     var changed = Records(ReadData(), kind)
         .Where(r => OwnedBy(r, idContribuyente) && ChangedAt(r) is { } d && d > since)
         .Where(r => filters.All(f => r.FirstOrDefault(p => string.Equals(p.Key, f.Key, StringComparison.OrdinalIgnoreCase)).Value is not JsonValue v
@@ -144,6 +147,7 @@ IResult One(string kind, long id, HttpContext http) =>
 
 app.MapGet("/api/Producto/SyncProduct", (long idProducto, HttpContext http) => One("Producto", idProducto, http)).RequireAuthorization();
 app.MapGet("/api/Receptor/SyncClient", (long idReceptor, HttpContext http) => One("Receptor", idReceptor, http)).RequireAuthorization();
+app.MapPost("/api/Receptor/SyncClient/{idReceptor:long}", (long idReceptor, HttpContext http) => One("Receptor", idReceptor, http)).RequireAuthorization();
 
 app.MapPost("/api/Factura/Post", async (HttpContext http, ILogger<Program> log) =>
 {
