@@ -148,7 +148,7 @@ namespace ERP_Service.Workers
             }
         }
 
-        private async Task sync(IServiceScope scope, int IdContribuyente)
+        internal async Task sync(IServiceScope scope, int IdContribuyente)
         {
             int totalSincronizados = 0;
             int totalInserts = 0;

@@ -98,7 +98,7 @@ namespace ERP_Service.Workers
             }
         }
 
-        private async Task Sync(IServiceScope scope, int IdContribuyente)
+        internal async Task Sync(IServiceScope scope, int IdContribuyente)
         {
             try
             {

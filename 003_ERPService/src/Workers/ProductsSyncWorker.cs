@@ -256,7 +256,7 @@ namespace ERP_Service.Workers
             }
         }
 
-        private async Task sync(IServiceScope scope, int IdContribuyente, DateTime lastProductSync, string idSucursal)
+        internal async Task sync(IServiceScope scope, int IdContribuyente, DateTime lastProductSync, string idSucursal)
         {
             string prodJson = string.Empty;
             int totalSincronizados = 0;
