@@ -18,25 +18,20 @@ bash stubs/UpdateFeed/serve.sh
 dotnet build 003_ERPService/ERP_Service.csproj -c Release -o run/service -v q -nologo -clp:ErrorsOnly
 dotnet build stubs/MainServer/MainServer.csproj -c Release -o run/mainserver -v q -nologo -clp:ErrorsOnly
 
-cd run/mainserver
-nohup dotnet MainServer.dll --urls http://localhost:52480 --DataFile "$ROOT/stubs/MainServer/data.json" > "$ROOT/run/mainserver.log" 2>&1 &
-echo $! > "$ROOT/run/mainserver.pid"
-cd "$ROOT"
-for i in $(seq 1 60); do
-  curl -s -o /dev/null http://localhost:52480/ && break
-  kill -0 "$(cat run/mainserver.pid)" 2>/dev/null || { echo "Main server stand-in exited"; tail -20 run/mainserver.log; exit 1; }
-  sleep 1
-done
+# start NAME DLL URL STATUS TRIES ARGS...: starts run/NAME/DLL in the background (log run/NAME.log,
+# pid run/NAME.pid) and waits, at most TRIES seconds, until URL answers with an HTTP status matching
+# the pattern STATUS; stops the script if it exits or takes too long.
+start() {
+  local name=$1 dll=$2 url=$3 status=$4 tries=$5; shift 5
+  (cd "run/$name" && exec nohup dotnet "$dll" "$@" > "$ROOT/run/$name.log" 2>&1) &
+  echo $! > "run/$name.pid"
+  for i in $(seq 1 "$tries"); do
+    [[ $(curl -s -o /dev/null -w '%{http_code}' "$url") == $status ]] && { echo "$name started (pid $(cat "run/$name.pid")), log: run/$name.log"; return; }
+    kill -0 "$(cat "run/$name.pid")" 2>/dev/null || { echo "$name exited"; tail -50 "run/$name.log"; exit 1; }
+    sleep 1
+  done
+  echo "$name did not answer in time"; tail -50 "run/$name.log"; exit 1
+}
 
-cd run/service
-nohup dotnet ERP_Service.dll > "$ROOT/run/service.log" 2>&1 &
-echo $! > "$ROOT/run/service.pid"
-for i in $(seq 1 120); do
-  if curl -fsS http://localhost:52425/Print/Status >/dev/null 2>&1; then
-    echo "ERP Service started (pid $(cat "$ROOT/run/service.pid")), log: run/service.log"
-    exit 0
-  fi
-  kill -0 "$(cat "$ROOT/run/service.pid")" 2>/dev/null || { echo "ERP Service exited"; tail -50 "$ROOT/run/service.log"; exit 1; }
-  sleep 1
-done
-echo "ERP Service did not answer in time"; tail -50 "$ROOT/run/service.log"; exit 1
+start mainserver MainServer.dll http://localhost:52480/ '[1-5]??' 60 --urls http://localhost:52480 --DataFile "$ROOT/stubs/MainServer/data.json"
+start service ERP_Service.dll http://localhost:52425/Print/Status 200 120
