@@ -17,10 +17,10 @@ namespace ERP_Frontend.Shared.Utilities
     public static class ProductExtensions
     {
         /// <summary>
-        /// Classifies by the first character only: digits 0 to 4 give 2 and digits 5 to 9 give 1,
-        /// which the callers below count as service and product. Null, blank or non-digit input is
-        /// logged and gives 2, so a line without a code lands with services. Example: a code
-        /// starting with 8 gives 1, and one starting with 3 gives 2.
+        /// Classifies by the first character only: digits 0 to 4 give 1 and digits 5 to 9 give 2,
+        /// which the callers below count as product and service, as CABYS splits goods and services.
+        /// Null, blank or non-digit input is logged and gives 2, so a line without a code lands with
+        /// services. Example: a code starting with 3 gives 1, and one starting with 8 gives 2.
         /// </summary>
         public static int ComputeProductType(this string codigoCabys)
         {
@@ -43,9 +43,9 @@ namespace ERP_Frontend.Shared.Utilities
             int digito = primerCaracter - '0';
 
             if (digito >= 0 && digito <= 4)
-                return 2;
-            else if (digito >= 5 && digito <= 9)
                 return 1;
+            else if (digito >= 5 && digito <= 9)
+                return 2;
 
             Console.WriteLine("No se pudo evaluar el string.", nameof(codigoCabys));
             return 2;
@@ -70,8 +70,8 @@ namespace ERP_Frontend.Shared.Utilities
         /// <summary>
         /// Sums SubTotalSurtido of taxed lines, split by product type. A line is taxed when at
         /// least one of its tax entries has a code that EsGravado accepts. Lines with a null or
-        /// empty tax list add nothing here. Example: a line with CABYS starting 5, subtotal 100 and
-        /// tax code "08", plus a line with CABYS starting 2, subtotal 40 and tax code "10", give
+        /// empty tax list add nothing here. Example: a line with CABYS starting 2, subtotal 100 and
+        /// tax code "08", plus a line with CABYS starting 5, subtotal 40 and tax code "10", give
         /// (100, 0).
         /// </summary>
         public static (decimal TotalProductosGravados, decimal TotalServiciosGravados) CalcularMontosSurtidoPorTipo(this string detalleSurtidosJson)

@@ -95,7 +95,8 @@ public class EndpointsTests(ServiceFactory service)
             new { Codigo = "2311000000000", CodigoProducto = "A1", Detalle = "Arroz", UnidadMedida = "Unid", Cantidad = 2m, PrecioUnitario = 1000m,
                 ImpuestoFacturas = new[] { new { Codigo = "01", CodigoTarifa = "08", Tarifa = 13m } },
                 FacturaDescuentos = new[] { new { MontoDescuento = 100m, NaturalezaDescuento = "Promo", IdTipoDescuento = "99" } } },
-            new { Codigo = "8111000100001", CodigoProducto = "S1", Detalle = "Servicio", UnidadMedida = "Sp", Cantidad = 1m, PrecioUnitario = 0.5m }
+            new { Codigo = "8111000100001", CodigoProducto = "S1", Detalle = "Servicio", UnidadMedida = "Sp", Cantidad = 1m, PrecioUnitario = 5000m,
+                ImpuestoFacturas = new[] { new { Codigo = "01", CodigoTarifa = "08", Tarifa = 13m } } }
         },
         MedioPagoFacturas = new[] { new { IdMedioPago = "01", Monto = 2147m } }
     };
@@ -126,6 +127,8 @@ public class EndpointsTests(ServiceFactory service)
         Assert.Equal(100m, lines[0].MontoDescuento);
         Assert.Equal("08", lines[0].ImpuestoFacturas.Single().CodigoTarifa);
         Assert.Equal(2147m, stored[0].MedioPagoFacturas.Single().Monto);
+        // CABYS 0-4 is goods, 5-9 services.
+        Assert.Equal((2000m, 5000m), (stored[0].TotalMercanciasGravadas, stored[0].TotalServGravados));
     }
 
     // Rates "08" and "10" only: the library tests set LocalResources to these two in the same process.
