@@ -266,7 +266,8 @@ namespace ERP_Service.Repositories
                     UnidadMedidaComercial = documentDetail.UnidadMedidaComercial,
                     DetalleFacturaCodigoJSON = convertToJSON(documentDetail.DetalleFacturaCodigos),
                     FacturaDescuentoJSON = convertToJSON(documentDetail.FacturaDescuentos),
-                    ImpuestoFacturaJSON = convertToJSON(documentDetail.ImpuestoFacturas)
+                    ImpuestoFacturaJSON = convertToJSON(documentDetail.ImpuestoFacturas),
+                    DetalleSurtidos = documentDetail.DetalleSurtidos
                 });
             }
             return detalle;
@@ -405,7 +406,8 @@ namespace ERP_Service.Repositories
                     UnidadMedidaComercial = documentDetail.UnidadMedidaComercial,
                     ImpuestoFacturas = DeserializeJSON<List<ImpuestoFacturaDTO>>(documentDetail.ImpuestoFacturaJSON) ?? new List<ImpuestoFacturaDTO>(),
                     DetalleFacturaCodigos = DeserializeJSON<List<DetalleFacturaCodigoDTO>>(documentDetail.DetalleFacturaCodigoJSON) ?? new List<DetalleFacturaCodigoDTO>(),
-                    FacturaDescuentos = DeserializeJSON<List<FacturaDescuentoDTO>>(documentDetail.FacturaDescuentoJSON) ?? new List<FacturaDescuentoDTO>()
+                    FacturaDescuentos = DeserializeJSON<List<FacturaDescuentoDTO>>(documentDetail.FacturaDescuentoJSON) ?? new List<FacturaDescuentoDTO>(),
+                    DetalleSurtidos = documentDetail.DetalleSurtidos
                 });
             }
             return detalle;

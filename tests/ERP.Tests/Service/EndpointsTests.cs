@@ -96,7 +96,11 @@ public class EndpointsTests(ServiceFactory service)
                 ImpuestoFacturas = new[] { new { Codigo = "01", CodigoTarifa = "08", Tarifa = 13m } },
                 FacturaDescuentos = new[] { new { MontoDescuento = 100m, NaturalezaDescuento = "Promo", IdTipoDescuento = "99" } } },
             new { Codigo = "8111000100001", CodigoProducto = "S1", Detalle = "Servicio", UnidadMedida = "Sp", Cantidad = 1m, PrecioUnitario = 5000m,
-                ImpuestoFacturas = new[] { new { Codigo = "01", CodigoTarifa = "08", Tarifa = 13m } } }
+                ImpuestoFacturas = new[] { new { Codigo = "01", CodigoTarifa = "08", Tarifa = 13m } } },
+            new { Codigo = "2310100000000", CodigoProducto = "K1", Detalle = "Surtido", UnidadMedida = "Unid", Cantidad = 2m, PrecioUnitario = 1500m,
+                DetalleSurtidos = JsonSerializer.Serialize(new[] {
+                    new { CodigoCABYSSurtido = "2310100000000", SubTotalSurtido = 1000m, Impuestos = new[] { new { CodigoTarifaIVASurtido = "08" } } },
+                    new { CodigoCABYSSurtido = "8111000100001", SubTotalSurtido = 500m, Impuestos = new[] { new { CodigoTarifaIVASurtido = "08" } } } }) }
         },
         MedioPagoFacturas = new[] { new { IdMedioPago = "01", Monto = 2147m } }
     };
@@ -123,12 +127,12 @@ public class EndpointsTests(ServiceFactory service)
         var stored = scope.ServiceProvider.GetRequiredService<IFacturaOfflineRepository>().ListSync(6010, 1);
         Assert.Equal(["CLAVE-6010-1", "CLAVE-6010-2"], stored.Select(x => x.Clave));
         var lines = stored[0].DetalleFacturas.ToList();
-        Assert.Equal(["A1", "S1"], lines.Select(x => x.CodigoProducto));
+        Assert.Equal(["A1", "S1", "K1"], lines.Select(x => x.CodigoProducto));
         Assert.Equal(100m, lines[0].MontoDescuento);
         Assert.Equal("08", lines[0].ImpuestoFacturas.Single().CodigoTarifa);
         Assert.Equal(2147m, stored[0].MedioPagoFacturas.Single().Monto);
-        // CABYS 0-4 is goods, 5-9 services.
-        Assert.Equal((2000m, 5000m), (stored[0].TotalMercanciasGravadas, stored[0].TotalServGravados));
+        // CABYS 0-4 is goods, 5-9 services; the assortment line adds 2 x its goods part (1000) and 2 x its service part (500).
+        Assert.Equal((4000m, 6000m), (stored[0].TotalMercanciasGravadas, stored[0].TotalServGravados));
     }
 
     // Rates "08" and "10" only: the library tests set LocalResources to these two in the same process.

@@ -220,7 +220,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         #endregion
 
         /// <summary>
-        /// Two kinds of line count here. Assortment lines (DetalleSurtidos) add Item1 of
+        /// Two kinds of line count here. Assortment lines (DetalleSurtidos) add Item2 of
         /// CalcularMontosSurtidoPorTipo times Cantidad. Plain service lines add MontoTotal when
         /// their first tax's CodigoTarifa passes EsGravado. TotalServExonerado is then subtracted,
         /// so the exonerated part is not counted twice in TotalVenta.
@@ -239,7 +239,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         {
                             serTaxed = true;
                             var taxedParts = line.DetalleSurtidos.CalcularMontosSurtidoPorTipo();
-                            servTaxedSubTotalIva = taxedParts.Item1;
+                            servTaxedSubTotalIva = taxedParts.Item2;
                             servTaxedSubTotal += servTaxedSubTotalIva * line.Cantidad;                            
                         }
                         else
@@ -291,7 +291,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         if (!string.IsNullOrEmpty(line.DetalleSurtidos))
                         {                            
                             var taxedParts = line.DetalleSurtidos.CalcularMontosSurtidoExentosPorTipo();
-                            servTaxedSubTotalIva = taxedParts.Item1;
+                            servTaxedSubTotalIva = taxedParts.Item2;
                             servTaxedSubTotal += servTaxedSubTotalIva * line.Cantidad;
                         }
                         else
@@ -321,7 +321,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
             set { _totalServExentos = value ?? 0; }
         }
         /// <summary>
-        /// Goods counterpart of TotalServGravados. Item2 of the assortment split holds the goods
+        /// Goods counterpart of TotalServGravados. Item1 of the assortment split holds the goods
         /// share, and TotalMercExonerada is subtracted at the end.
         /// </summary>
         public decimal? TotalMercanciasGravadas
@@ -337,7 +337,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         if (!string.IsNullOrEmpty(line.DetalleSurtidos))
                         {
                             var taxedParts = line.DetalleSurtidos.CalcularMontosSurtidoPorTipo();
-                            mercTaxedSubTotalIva = taxedParts.Item2;
+                            mercTaxedSubTotalIva = taxedParts.Item1;
                             mercTaxedSubTotal += mercTaxedSubTotalIva * line.Cantidad;
                         }
                         else
@@ -370,7 +370,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
             }
         }
         /// <summary>
-        /// Goods counterpart of TotalServExentos. It uses Item2 of the exempt assortment split.
+        /// Goods counterpart of TotalServExentos. It uses Item1 of the exempt assortment split.
         /// </summary>
         public decimal? TotalMercanciasExentas
         {
@@ -385,7 +385,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         if (!string.IsNullOrEmpty(line.DetalleSurtidos))
                         {
                             var taxedParts = line.DetalleSurtidos.CalcularMontosSurtidoExentosPorTipo();
-                            mercTaxedSubTotalIva = taxedParts.Item2;
+                            mercTaxedSubTotalIva = taxedParts.Item1;
                             mercTaxedSubTotal += mercTaxedSubTotalIva * line.Cantidad;
                         }
                         else
@@ -769,7 +769,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         if (!string.IsNullOrEmpty(line.DetalleSurtidos))
                         {                            
                             var taxedParts = line.DetalleSurtidos.CalcularMontosSurtidoNoSujetosPorTipo();
-                            servTaxedSubTotalIva = taxedParts.Item1;
+                            servTaxedSubTotalIva = taxedParts.Item2;
                             servTaxedSubTotal += servTaxedSubTotalIva;
                         }
                         else
@@ -801,7 +801,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
             set { _totalServNoSujeto = value; }
         }
         /// <summary>
-        /// Goods counterpart of TotalServNoSujeto. It uses Item2 of the split, also without
+        /// Goods counterpart of TotalServNoSujeto. It uses Item1 of the split, also without
         /// Cantidad.
         /// </summary>
         public decimal? TotalMercNoSujeta
@@ -817,7 +817,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         if (!string.IsNullOrEmpty(line.DetalleSurtidos))
                         {
                             var taxedParts = line.DetalleSurtidos.CalcularMontosSurtidoNoSujetosPorTipo();
-                            mercTaxedSubTotalIva = taxedParts.Item2;
+                            mercTaxedSubTotalIva = taxedParts.Item1;
                             mercTaxedSubTotal += mercTaxedSubTotalIva;
                         }
                         else
