@@ -33,10 +33,10 @@ namespace ERP_Backend.Shared.Util
 
 
             Bitmap newImage;
-            Size safeSize = new Size(newSize.Width, newSize.Height);
+            Size safeSize = new Size((int)(mg.Width / ratio), (int)(mg.Height / ratio));
             newImage = new Bitmap(newSize.Width, newSize.Height);
             newWidth = (newSize.Width - safeSize.Width) / 2;
-            newHeight = newSize.Height - safeSize.Height;
+            newHeight = (newSize.Height - safeSize.Height) / 2;
             using (Graphics gdest = Graphics.FromImage(newImage))
             {
                 //*** Set Interpolation as prefered.  There are more modes then high/low
