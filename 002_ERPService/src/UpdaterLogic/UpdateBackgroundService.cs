@@ -55,6 +55,7 @@ namespace ERP_Service.UpdaterLogic
                             if (!StopServiceAsync())
                             {
                                 _logger.Error("No se pudo detener el servicio.");
+                                await Task.Delay(_checkInterval, stoppingToken);
                                 continue; // Salta al siguiente ciclo si no puede parar el servicio
                             }
 
@@ -185,7 +186,7 @@ namespace ERP_Service.UpdaterLogic
                     if (serviceController.Status != ServiceControllerStatus.Stopped)
                     {
                         serviceController.Stop();
-                        serviceController.WaitForStatus(ServiceControllerStatus.Stopped);
+                        serviceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                         _logger.Information("Servicio detenido exitosamente.");
                     }
                 }
@@ -298,7 +299,7 @@ namespace ERP_Service.UpdaterLogic
                     string json = await httpClient.GetStringAsync(versionUrl);
 
                     // Deserializar el JSON en un objeto JsonElement
-                    JsonDocument doc = JsonDocument.Parse(json);
+                    using JsonDocument doc = JsonDocument.Parse(json);
                     JsonElement root = doc.RootElement;
 
                     // Obtener el valor de la clave del servicio
@@ -324,7 +325,7 @@ namespace ERP_Service.UpdaterLogic
                 return "";
             }
 
-            JsonDocument doc = JsonDocument.Parse((await File.ReadAllTextAsync(localVersionFilePath)).Trim());
+            using JsonDocument doc = JsonDocument.Parse((await File.ReadAllTextAsync(localVersionFilePath)).Trim());
             JsonElement root = doc.RootElement;
 
             JsonElement value = root.GetProperty(serviceName);
