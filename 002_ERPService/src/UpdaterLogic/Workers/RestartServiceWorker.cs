@@ -55,7 +55,13 @@ namespace ERP_Service.UpdaterLogic.Workers
 
                 if (isServiceRunning())
                 {
-                    await stopService();
+                    var serviceStopped = await stopService();
+
+                    if (!serviceStopped)
+                    {
+                        _logger.Error($"No se pudo detener el servicio '{_serviceName}'");
+                        return;
+                    }
 
                     var serviceStarted = await startServiceAsync();
 
