@@ -303,18 +303,37 @@ namespace ERP_Service.UpdaterLogic.Workers
 
                 // Copiar archivos, sobreescribiendo los existentes
                 var files = Directory.GetFiles(extractPath, "*", SearchOption.AllDirectories);
-                foreach (var file in files)
+                var backupDirectory = Path.Combine(tempDirectory, "backup");
+                var copiedFiles = new List<(string Destination, string? Backup)>();
+                try
                 {
-                    var relativePath = Path.GetRelativePath(extractPath, file);
-                    var destinationPath = Path.Combine(localDirectory, relativePath);
-                    var destinationDir = Path.GetDirectoryName(destinationPath);
-
-                    if (!Directory.Exists(destinationDir))
+                    foreach (var file in files)
                     {
-                        Directory.CreateDirectory(destinationDir!);
-                    }
+                        var relativePath = Path.GetRelativePath(extractPath, file);
+                        var destinationPath = Path.Combine(localDirectory, relativePath);
+                        var destinationDir = Path.GetDirectoryName(destinationPath);
 
-                    File.Copy(file, destinationPath, true);
+                        if (!Directory.Exists(destinationDir))
+                        {
+                            Directory.CreateDirectory(destinationDir!);
+                        }
+
+                        string? backupPath = null;
+                        if (File.Exists(destinationPath))
+                        {
+                            backupPath = Path.Combine(backupDirectory, relativePath);
+                            Directory.CreateDirectory(Path.GetDirectoryName(backupPath)!);
+                            File.Copy(destinationPath, backupPath, true);
+                        }
+                        copiedFiles.Add((destinationPath, backupPath));
+
+                        File.Copy(file, destinationPath, true);
+                    }
+                }
+                catch
+                {
+                    restoreBackup(copiedFiles);
+                    throw;
                 }
 
                 Directory.Delete(tempDirectory, true);
@@ -333,6 +352,31 @@ namespace ERP_Service.UpdaterLogic.Workers
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Restaura los archivos copiados a su estado anterior.
+        /// </summary>
+        private void restoreBackup(List<(string Destination, string? Backup)> copiedFiles)
+        {
+            foreach (var (destination, backup) in copiedFiles)
+            {
+                try
+                {
+                    if (backup != null)
+                    {
+                        File.Copy(backup, destination, true);
+                    }
+                    else if (File.Exists(destination))
+                    {
+                        File.Delete(destination);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex, $"Error restaurando {destination}: {ex.Message}");
+                }
+            }
         }
 
         /// <summary>
@@ -387,7 +431,7 @@ namespace ERP_Service.UpdaterLogic.Workers
                 // Evaluar el archivo JSON y obtener el valor para el servicio especificado
                 try
                 {
-                    var jsonDoc = JsonDocument.Parse(jsonContent);
+                    using var jsonDoc = JsonDocument.Parse(jsonContent);
 
                     if (!jsonDoc.RootElement.TryGetProperty(serviceName, out var versionElement))
                     {
@@ -437,7 +481,7 @@ namespace ERP_Service.UpdaterLogic.Workers
                 // Evaluar el archivo JSON y obtener el valor para el servicio especificado
                 try
                 {
-                    var jsonDoc = JsonDocument.Parse(localVersionContent);
+                    using var jsonDoc = JsonDocument.Parse(localVersionContent);
 
                     if (!jsonDoc.RootElement.TryGetProperty(serviceName, out var localVersionElement))
                     {
