@@ -39,8 +39,9 @@ namespace ERP_Service.Certificado
                 using var process = Process.Start(processStartInfo);
                 if (process != null)
                 {
-                    string output = await process.StandardOutput.ReadToEndAsync();
+                    var outputTask = process.StandardOutput.ReadToEndAsync();
                     string errors = await process.StandardError.ReadToEndAsync();
+                    string output = await outputTask;
 
                     await process.WaitForExitAsync();
 
@@ -72,7 +73,7 @@ namespace ERP_Service.Certificado
                     return false;
                 }
 
-                var certificate = new X509Certificate2(certificatePath, password, X509KeyStorageFlags.MachineKeySet);
+                using var certificate = new X509Certificate2(certificatePath, password, X509KeyStorageFlags.MachineKeySet);
 
                 using (var store = new X509Store(StoreName.Root, StoreLocation.LocalMachine))
                 {
