@@ -113,7 +113,7 @@ namespace ERP_Service.Controllers
             }
             catch (Exception ex)
             {
-                _logger.LogError("Error en SyncClient " + ex.Message, ex);
+                _logger.LogError(ex, "Error en SyncClient {Message}", ex.Message);
                 return Ok(new GlobalErrorResult() { Message = ex.Message });
             }
         }
