@@ -337,6 +337,7 @@ namespace ERP_Service.Helpers
                     BaseImponible = detalle.BaseImponible,
                     Cantidad = detalle.Cantidad,
                     Codigo = detalle.Codigo,
+                    CodigoProducto = detalle.CodigoProducto,
                     Detalle = detalle.Detalle,
                     ImpuestoNeto = detalle.ImpuestoNeto,
                     MontoTotal = detalle.MontoTotal,
