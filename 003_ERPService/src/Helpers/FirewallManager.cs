@@ -36,6 +36,7 @@ if %errorlevel% equ 0 (
     echo Regla de firewall creada correctamente para el puerto %PORT%.
 ) else (
     echo Error al crear la regla de firewall.
+    exit /b 1
 )";
 
         public FirewallManager(ILogger<FirewallManager> logger)
@@ -56,15 +57,20 @@ if %errorlevel% equ 0 (
 
 
         /// <summary>
-        /// Returns false when the script writes anything to standard error.
+        /// Returns false when the script writes anything to standard error, exits with a non-zero
+        /// code, or cannot be run.
         /// </summary>
         private bool CreateRuleForPort(string portNumber)
         {
             // Ruta temporal para el script
-            string scriptPath = Path.Combine(Path.GetTempPath(), "script.bat");
-            // Both ports use the same temp file name: each call overwrites it, and the finally
+            string scriptPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".bat");
+            // Each call writes its own newly created temp file, and the finally
             // block removes it.
-            File.WriteAllText(scriptPath, batchScript.Replace("{{PORT}}", portNumber));
+            using (FileStream fs = new FileStream(scriptPath, FileMode.CreateNew, FileAccess.Write, FileShare.None))
+            using (StreamWriter sw = new StreamWriter(fs))
+            {
+                sw.Write(batchScript.Replace("{{PORT}}", portNumber));
+            }
             try
             {
                 // Configurar el proceso
@@ -82,8 +88,9 @@ if %errorlevel% equ 0 (
                 {
                     // Reading a redirected stream to its end returns only once the script closes
                     // it, so both texts are complete before WaitForExit.
+                    var errorTask = process.StandardError.ReadToEndAsync();
                     string output = process.StandardOutput.ReadToEnd();
-                    string error = process.StandardError.ReadToEnd();
+                    string error = errorTask.Result;
                     process.WaitForExit();
 
                     // Mostrar los resultados
@@ -93,9 +100,9 @@ if %errorlevel% equ 0 (
 
                     _logger.LogInformation("Info en CreateRuleForPort(" + portNumber + "); " + output);
 
-                    // The script's own echo messages go to standard output, so only text on
-                    // standard error counts as a failed rule.
-                    if (!string.IsNullOrEmpty(error))
+                    // The script's own echo messages go to standard output, so a failed rule
+                    // shows as text on standard error or a non-zero exit code.
+                    if (!string.IsNullOrEmpty(error) || process.ExitCode != 0)
                     {
                         Console.WriteLine("Error:");
                         Console.WriteLine(error);
@@ -108,6 +115,7 @@ if %errorlevel% equ 0 (
             {
 
                 _logger.LogError("Error en CreateRuleForPort(" + portNumber + ") ->  " + ex.Message);
+                return false;
             }
             finally
             {
