@@ -44,7 +44,7 @@ namespace ERP_Service.Helpers
                 }
 
                 string localVersionContent = (await File.ReadAllTextAsync(localVersionFilePath)).Trim();
-                var jsonDoc = JsonDocument.Parse(localVersionContent);
+                using var jsonDoc = JsonDocument.Parse(localVersionContent);
                 // retorna la version de este servicio
                 string serviceVersion = jsonDoc.RootElement.GetProperty(serviceName).GetString() ?? "";
 
