@@ -73,7 +73,6 @@ internal class Program
             Log.Fatal(eventArgs.Exception, "❌ EXCEPCIÓN DE TAREA NO OBSERVADA. Se encontraron {ExceptionCount} excepciones internas",
                 eventArgs.Exception?.InnerExceptions.Count ?? 0);
             eventArgs.SetObserved(); // Marca como observada para evitar crash
-            Log.CloseAndFlush();
         };
 
         try
@@ -157,7 +156,7 @@ internal class Program
 
             builder.Services.AddDbContext<AppDbContext>(
                                                         e => e.UseMySql(builder.Configuration.GetConnectionString("OfflineServiceDB"), MySqlServer.Version)
-                                                        .EnableSensitiveDataLogging(),
+                                                        .EnableSensitiveDataLogging(builder.Environment.IsDevelopment()),
                                                         ServiceLifetime.Scoped, ServiceLifetime.Scoped);
 
 
@@ -333,19 +332,14 @@ internal class Program
                         {
                             app.Logger.LogInformation($"Applying {pendingMigrations.Count} pending migrations...");
 
-                            // Usar una transacción para asegurar atomicidad
-                            using (var transaction = dbContext.Database.BeginTransaction())
+                            try
                             {
-                                try
-                                {
-                                    dbContext.Database.Migrate();
-                                    transaction.Commit();
-                                }
-                                catch (Exception ex)
-                                {
-                                    transaction.Rollback();
-                                    app.Logger.LogError($"Error applying migrations: {ex.Message}");
-                                }
+                                dbContext.Database.Migrate();
+                            }
+                            catch (Exception ex)
+                            {
+                                app.Logger.LogError($"Error applying migrations: {ex.Message}");
+                                throw;
                             }
                         }
                         else
@@ -357,6 +351,7 @@ internal class Program
                 catch (Exception ex)
                 {
                     app.Logger.LogError($"An error occurred while checking or applying migrations: {ex.Message}");
+                    throw;
                 }
             }
 
