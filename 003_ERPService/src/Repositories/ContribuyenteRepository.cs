@@ -81,7 +81,6 @@ namespace ERP_Service.Repositories
             contribuyenteToUpdate.HaciendaContrasena = contribuyente.HaciendaContrasena;
             contribuyenteToUpdate.Estado = contribuyente.Estado;
             contribuyenteToUpdate.FechaRegistro = contribuyente.FechaRegistro;
-            contribuyenteToUpdate.FechaModifica = contribuyente.FechaModifica;
             contribuyenteToUpdate.CodigoPais = contribuyente.CodigoPais;
             contribuyenteToUpdate.FechaPago = contribuyente.FechaPago;
             contribuyenteToUpdate.CorreoCobro = contribuyente.CorreoCobro;
