@@ -288,13 +288,13 @@ namespace ERP_Service.Workers
                     if (page > 1) await Task.Delay(200);
                     var productos = await apiProductsRepository.ListSync(lastProductSync, page, idSucursal);
 
-                    // A null page stops paging. The pages already saved still count toward
-                    // updating the sync mark.
+                    // A null page stops paging and leaves the sync mark as it was, so the next
+                    // run covers the same window again.
                     if (productos == null)
                     {
                         _logger.LogWarning("ProductsSyncWorker.sync -> API retornó NULL. Page: {Page}, IdContribuyente: {IdContribuyente}",
                             page, IdContribuyente);
-                        break;
+                        return;
                     }
 
                     // Counts every page that returned a non-null list, including the final empty
