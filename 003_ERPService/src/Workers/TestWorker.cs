@@ -21,6 +21,7 @@ namespace ERP_Service.Workers
         private IHubContext<ScaleHub> _hubContext;
         private readonly IConfiguracionServicioRepository _configuracionServicioRepository;
         private Timer _timer = null;
+        private readonly IServiceScope _scope;
 
         /// <summary>
         /// Both services are resolved once here and kept for the worker's lifetime, so every tick
@@ -28,8 +29,9 @@ namespace ERP_Service.Workers
         /// </summary>
         public TestWorker(IServiceScopeFactory scopeFactory)
         {
-            _hubContext = scopeFactory.CreateScope().ServiceProvider.GetRequiredService<IHubContext<ScaleHub>>();
-            _configuracionServicioRepository = scopeFactory.CreateScope().ServiceProvider.GetRequiredService<IConfiguracionServicioRepository>();
+            _scope = scopeFactory.CreateScope();
+            _hubContext = _scope.ServiceProvider.GetRequiredService<IHubContext<ScaleHub>>();
+            _configuracionServicioRepository = _scope.ServiceProvider.GetRequiredService<IConfiguracionServicioRepository>();
         }
 
         private async Task DoWork(object state)
@@ -104,6 +106,7 @@ namespace ERP_Service.Workers
         public void Dispose()
         {
             _timer?.Dispose();
+            _scope?.Dispose();
         }
     }
 }
