@@ -113,8 +113,15 @@ public class DetalleEncomiendaDTO : DetalleDocumento, ICloneable, IDetalleDocume
     private decimal _montoDescuento = 0M;
 
     [StringLength(80)]
+    [JsonPropertyOrder(1)]
     public string? NaturalezaDescuento { get; set; }
-    public decimal MontoDescuento => _montoDescuento;
+    [JsonInclude]
+    [JsonPropertyOrder(1)]
+    public decimal MontoDescuento
+    {
+        get => _montoDescuento;
+        private set => _montoDescuento = value;
+    }
 
     private string _codigoValido = string.Empty;
 
