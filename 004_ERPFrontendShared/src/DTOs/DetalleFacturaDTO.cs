@@ -49,8 +49,8 @@ public class DetalleFacturaDTO : DetalleDocumento, IDetalleDocumento, ICloneable
                 if(MontoDescuento > 0)
                 {
                     decimal montoDescuentoUnitario = MontoDescuento / _cantidadAnterior;
-                    // Every discount entry receives the whole scaled total of all entries. So with
-                    // two entries MontoDescuento doubles after the change.
+                    // The scaled total is shared among the discount entries in proportion to their
+                    // current amounts.
                     UpdateDiscountAmmount( montoDescuentoUnitario*value);                
                 }
                 _cantidadAnterior = value;
@@ -216,8 +216,9 @@ public class DetalleFacturaDTO : DetalleDocumento, IDetalleDocumento, ICloneable
     {
         if (FacturaDescuentos.Count > 0)
         {
-            // Assigns the same amount to every entry.
-            FacturaDescuentos.ToList().ForEach(x => { x.MontoDescuento = montoDescuento;});            
+            // Shares the amount among entries in proportion to their current amounts.
+            decimal total = MontoDescuento;
+            FacturaDescuentos.ToList().ForEach(x => { x.MontoDescuento = total != 0 ? x.MontoDescuento * montoDescuento / total : montoDescuento;});            
         }
     }
     public decimal GetDiscountPercentage() => FacturaDescuentos?.Sum(x => x.Porcentaje) ?? 0m;
