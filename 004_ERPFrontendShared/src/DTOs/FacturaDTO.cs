@@ -54,10 +54,14 @@ public class FacturaDTO : IDocumento, ICloneable, IBranchInfoReplace
     /// </summary>
     public FacturaDTO creaNotaConReferencia(string idTipoDocumento, string codigo, string razón)
     {
-        // Clone shares the other-charges, texts and payment collections with this instance. The
-        // RemoveIds call further down therefore also zeroes the ids on those child objects of the
-        // source invoice.
+        // Clone shares the other-charges, texts and payment collections and the lines' discounts
+        // with this instance, so the note gets its own copies of those child objects before
+        // RemoveIds runs further down.
         FacturaDTO facturaAnulada = (FacturaDTO)this.Clone();
+        facturaAnulada.FacturaOtrosCargos = CopiaProfunda(this.FacturaOtrosCargos);
+        facturaAnulada.OtroTextos = CopiaProfunda(this.OtroTextos);
+        facturaAnulada.MedioPagoFacturas = CopiaProfunda(this.MedioPagoFacturas);
+        facturaAnulada.DetalleFacturas.ToList().ForEach(x => x.FacturaDescuentos = CopiaProfunda(x.FacturaDescuentos));
 
         facturaAnulada.FacturaReferencia = new List<FacturaReferenciaDTO>()
         {
@@ -79,6 +83,13 @@ public class FacturaDTO : IDocumento, ICloneable, IBranchInfoReplace
         facturaAnulada.RemoveIds();
 
         return facturaAnulada;
+    }
+
+    private static List<T> CopiaProfunda<T>(ICollection<T>? origen)
+    {
+        if (origen == null)
+            return new List<T>();
+        return JsonSerializer.Deserialize<List<T>>(JsonSerializer.Serialize(origen)) ?? new List<T>();
     }
     /// <summary>
     /// Does nothing unless the branch sets InfoDeSucursalEnTiquetes. After that, each issuer field
