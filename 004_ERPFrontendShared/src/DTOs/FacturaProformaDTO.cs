@@ -237,6 +237,9 @@ namespace ERP_Frontend.Shared.DTOs
             IdTerminal = source.IdTerminal;
             Sucursal = source.Sucursal;
             NombreVendedor = source.NombreVendedor;
+            InventarioRebajado = source.InventarioRebajado;
+            NombreResponsable = source.NombreResponsable;
+            TelefonoResponsable = source.TelefonoResponsable;
 
             // Navigation properties: limpiar a null (no vienen en LIGHT)
             CondicionVentaNavigation = null!;
@@ -257,7 +260,7 @@ namespace ERP_Frontend.Shared.DTOs
         {
             // Reiniciar PKs y FKs del encabezado
             IdFacturaProforma = 0;
-            IdFactura = 0;
+            IdFactura = null;
 
             // Limpiar IDs de tablas dependientes
             FacturaProformaOtroTextos.ToList().ForEach(x =>
@@ -282,7 +285,7 @@ namespace ERP_Frontend.Shared.DTOs
                 detalle.FacturaProformaDescuentos.ToList().ForEach(descuento =>
                 {
                     descuento.IdFacturaProformaDescuento = 0;
-                    this.IdFactura = 0;
+                    this.IdFactura = null;
                 });
             });
         }
