@@ -64,7 +64,7 @@ namespace ERP_Frontend.Shared.DTOs
             get => _IdTarifaImpuesto;
             // The first assignment counts as loading the stored rate and leaves prices untouched;
             // only later changes reprice the tax-inclusive amount.
-            set { if (_IdTarifaImpuesto == value) return; _IdTarifaImpuesto = value;
+            set { if (_IdTarifaImpuesto == value) { idTarifaImpuestoInitialized = true; return; } _IdTarifaImpuesto = value;
                 if (!idTarifaImpuestoInitialized) { idTarifaImpuestoInitialized = true; } else {
                 // Skipped when Precio is zero so an unpriced item keeps its tax-inclusive price.
                 if (Precio > 0) PrecioConImpuesto = getPriceWithTaxes(Precio, IdTarifaImpuesto); } }
@@ -79,7 +79,7 @@ namespace ERP_Frontend.Shared.DTOs
         /// Same first-load rule as the tax rate: the first cost set is taken as stored data, and
         /// later cost changes re-derive ROI and the dependent figures.
         /// </summary>
-        private decimal CostoReal { get => _costoReal; set { if (_costoReal == value) return; _costoReal = value;
+        private decimal CostoReal { get => _costoReal; set { if (_costoReal == value) { costoRealInitialized = true; return; } _costoReal = value;
                 if (!costoRealInitialized) { costoRealInitialized = true; } else {
                 if (Precio > 0) updateROI(); } } }
         /// <summary>
