@@ -3,6 +3,7 @@
  * and a fixed or trimmed number of decimals; null values format as zero.
  */
 using System.Globalization;
+using System.Linq;
 
 namespace ERP_Frontend.Shared.Extensions
 {
@@ -37,7 +38,7 @@ namespace ERP_Frontend.Shared.Extensions
 
             var format = string.IsNullOrEmpty(currencySymbol)
                 ? $"###,##0.{zeroPattern}"
-                : $"{currencySymbol} ###,##0.{zeroPattern}";
+                : $"{string.Concat(currencySymbol.Select(c => "\\" + c))} ###,##0.{zeroPattern}";
 
             return value.ToString(format, CultureInfo.InvariantCulture.NumberFormat);
         }
