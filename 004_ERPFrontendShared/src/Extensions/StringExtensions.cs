@@ -15,7 +15,7 @@ namespace ERP_Frontend.Shared.Extensions
     public static class StringExtensions
     {
         /// <summary>
-        /// Callers must treat DateTime.MinValue as "not a date". A null value gets past the two
+        /// Callers must treat DateTime.MinValue as "not a date". A null value gets past the three
         /// exact formats but then reaches Regex.Match in the first date-only entry, which throws
         /// ArgumentNullException.
         /// </summary>
@@ -23,15 +23,15 @@ namespace ERP_Frontend.Shared.Extensions
         {
             // Order matters: whole-string exact formats come before the date-only entries, which
             // ignore surrounding text. getDateOnly tries both the dash and the slash pattern, so
-            // the third entry can already pick up a slash date and hand it to culture-dependent
+            // the fourth entry can already pick up a slash date and hand it to culture-dependent
             // parsing. Example: "15-03-2024" matches the first entry, while "Fecha 15-03-2024"
-            // falls through to the third.
+            // falls through to the fourth.
             var dateTimeSettings = new List<DateTimeSettings>
             {
                 new DateTimeSettings { dateFormat = "dd-MM-yyyy", dateOnly = false},
                 new DateTimeSettings { dateFormat = "dd-MM-yyyy hh:mm:ss tt", dateOnly = false },
-                new DateTimeSettings { dateFormat = "dd-MM-yyyy", dateOnly = true },
                 new DateTimeSettings { dateFormat = "dd/MM/yyyy", dateOnly = false},
+                new DateTimeSettings { dateFormat = "dd-MM-yyyy", dateOnly = true },
                 new DateTimeSettings { dateFormat = "dd/MM/yyyy", dateOnly = true }
             };
 
@@ -268,8 +268,8 @@ namespace ERP_Frontend.Shared.Extensions
                 // Commas count as thousands separators only when every part is all digits and
                 // every part after the first has exactly three digits. So "5,080,000" gives
                 // "5080000", and "1,234" gives "1234", not 1.234. "12,5" gives "12.5". A leading
-                // minus fails the digit test, so "-1,234" becomes "-1.234".
-                if (partesComa.Length > 1 && partesComa.Skip(1).All(p => p.Length == 3) && partesComa.All(p => p.All(char.IsDigit)))
+                // minus is allowed on the first part, so "-1,234" gives "-1234".
+                if (partesComa.Length > 1 && partesComa.Skip(1).All(p => p.Length == 3) && partesComa[0].TrimStart('-').All(char.IsDigit) && partesComa.Skip(1).All(p => p.All(char.IsDigit)))
                 {
                     // Asumir que son separadores de miles
                     input = input.Replace(",", "");
