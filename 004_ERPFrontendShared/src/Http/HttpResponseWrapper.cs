@@ -35,7 +35,7 @@ namespace ERP_Frontend.Shared.Http
 
         public async Task<string> GetResponse()
         {
-            return HttpResponseMessage.Content.ReadAsStringAsync().Result;
+            return await HttpResponseMessage.Content.ReadAsStringAsync();
         }
         public async Task<GlobalResult<T2>> GetResult<T2>()
         {
