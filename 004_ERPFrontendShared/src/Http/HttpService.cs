@@ -124,9 +124,8 @@ public class HttpService : IHttpService, IHttpLocalService
         }
         catch (Exception ex)
         {
-            // The new exception names the URL, but its inner exception is ex.InnerException, which
-            // is null when the caught exception had no inner one.
-            throw new Exception("Get: " + url, ex.InnerException);
+            // The new exception names the URL and keeps the caught exception as its inner exception.
+            throw new Exception("Get: " + url, ex);
         }
     }
 
