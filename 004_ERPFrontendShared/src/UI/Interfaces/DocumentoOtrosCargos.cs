@@ -24,10 +24,10 @@ namespace ERP_Frontend.Shared.UI.Interfaces
 		public decimal? Porcentaje { get; set; }
 
 		/// <summary>
-		/// The range starts at 1, so an amount of 0 or below fails validation and shows "Campo
+		/// The range starts just above 0, so an amount of 0 or below fails validation and shows "Campo
 		/// requerido".
 		/// </summary>
-		[Range(1, Int32.MaxValue, ErrorMessage = "Campo requerido")]
+		[Range(double.Epsilon, Int32.MaxValue, ErrorMessage = "Campo requerido")]
 		[Required(AllowEmptyStrings = false, ErrorMessage = "Campo requerido")]
 		public decimal MontoCargo { get; set; }
 
