@@ -80,6 +80,7 @@ namespace ERP_Frontend.Shared.Utilities
             {
                 // JWT segments drop base64 padding; a length of 2 mod 4 needs "==" and 3 mod 4
                 // needs "=", while 0 needs nothing.
+                base64 = base64.Replace('-', '+').Replace('_', '/');
                 switch (base64.Length % 4)
                 {
                     case 2:
