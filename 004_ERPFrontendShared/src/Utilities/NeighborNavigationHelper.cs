@@ -84,12 +84,13 @@ namespace ERP_Frontend.Shared.Utilities
                 if (oldStart > 0)
                 {
                     // Math.Max keeps start from going negative: start 5 with length 10 moves to 0.
-                    paginationState.start = Math.Max(0, oldStart - pageSize);
+                    int prevStart = Math.Max(0, oldStart - pageSize);
+                    paginationState.start = prevStart;
                     var newIds = fetchPage();
 
                     if (newIds.Any())
                     {
-                        neighborId = newIds.Last();
+                        neighborId = newIds[Math.Min(newIds.Count, oldStart - prevStart) - 1];
                     }
                     else
                     {
