@@ -130,9 +130,10 @@ namespace ERP_Service.Controllers
                 return Ok(new SuccessResult() { Message = "Producto sincronizado." });
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return Ok(new GlobalErrorResult() { Message = "No se pudo autenticar desde el servicio local." });
+                _logger.LogError(ex, $"ProductoController-> Error al sincronizar el producto ({idProducto}).");
+                return Ok(new GlobalErrorResult() { Message = "No se pudo sincronizar el producto desde el servicio local." });
             }
         }
 
