@@ -71,6 +71,7 @@ namespace ERP_Service.Migrations
                     // (7,2) again is rejected. The same line number can still be used under a
                     // different invoice.
                     table.PrimaryKey("PK_DetalleFacturaOffline", x => new { x.IdFacturaOffline, x.NumeroLinea });
+                    table.UniqueConstraint("AK_DetalleFacturaOffline_Id", x => x.Id);
                     // Every line's IdFacturaOffline must match an existing FacturaOffline.Id, and
                     // FacturaOffline must already exist with that column when this runs, or
                     // creating the constraint fails. Cascade means that deleting an offline
