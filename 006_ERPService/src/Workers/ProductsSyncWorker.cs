@@ -21,6 +21,7 @@ namespace ERP_Service.Workers
         private readonly IProductRepository _localProductRepository;
         private readonly IFechaSincronizacionRepository _fechaSincronizacionRepository;
         private Timer _timer = null;
+        private int _running = 0;
         /// <summary>
         /// Each dependency comes from its own new scope, created once here, so the same instances
         /// serve every tick for the worker's whole lifetime.
@@ -53,6 +54,8 @@ namespace ERP_Service.Workers
 
         private async Task DoWork(object? state)
         {
+            // A tick that fires while the previous one is still running is skipped.
+            if (Interlocked.Exchange(ref _running, 1) == 1) return;
             try
             {
                 List<Model.ConfiguracionServicio> configurations = _configuracionServicioRepository.GetConfigurations();
@@ -78,12 +81,17 @@ namespace ERP_Service.Workers
                 // logging in, and it ends the rest of this tick's taxpayer loop.
                 _logger.LogError(ex.Message, ex);
             }
+            finally
+            {
+                Interlocked.Exchange(ref _running, 0);
+            }
         }
 
         private async Task sync(int IdContribuyente)
         {
             try
             {
+                var syncStart = DateTime.Now;
                 var productLastSync = _fechaSincronizacionRepository.GetLastProductSyncDate(IdContribuyente);
                 // With no stored date the cutoff falls a hundred years back, so a taxpayer that
                 // was never synced receives every product.
@@ -103,15 +111,13 @@ namespace ERP_Service.Workers
                         break;
                     }
                 }
+                // This runs only when every page was saved, so the next run's cutoff is the
+                // moment this attempt started.
+                _fechaSincronizacionRepository.UpdateLastProductSyncDate(IdContribuyente, syncStart);
             }
             catch(Exception e)
             {
                 _logger.LogError("ProductsSyncWorker -> " + e.Message);
-            }
-            finally {
-                // This runs on success and on failure alike, so the next run's cutoff is the
-                // moment this attempt finished.
-                _fechaSincronizacionRepository.UpdateLastProductSyncDate(IdContribuyente, DateTime.Now);
             }
         }
 
