@@ -127,7 +127,7 @@ namespace ERP_Service.Workers
             }
             catch (Exception ex)
             {
-                _logger.LogError("DiscountsSyncWorker DoWork -> " + ex.Message, ex);
+                _logger.LogError(ex, "DiscountsSyncWorker DoWork -> {Message}", ex.Message);
             }
             finally
             {

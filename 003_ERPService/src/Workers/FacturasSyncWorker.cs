@@ -90,7 +90,7 @@ namespace ERP_Service.Workers
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex.Message, ex);
+                _logger.LogError(ex, "{Message}", ex.Message);
             }
             finally
             {
@@ -184,7 +184,7 @@ namespace ERP_Service.Workers
             }
             catch (Exception ex)
             {
-                _logger.LogError("FacturasSyncWorker-> StartAsync " + ex.Message, ex);
+                _logger.LogError(ex, "FacturasSyncWorker-> StartAsync {Message}", ex.Message);
             }
 
             return Task.CompletedTask;

@@ -141,7 +141,7 @@ namespace ERP_Service.Workers
             catch (OperationCanceledException) when (_cts.IsCancellationRequested) { }
             catch (Exception ex)
             {
-                _logger.LogError("PresentacionProductoSyncWorker DoWork -> " + ex.Message, ex);
+                _logger.LogError(ex, "PresentacionProductoSyncWorker DoWork -> {Message}", ex.Message);
             }
             finally
             {

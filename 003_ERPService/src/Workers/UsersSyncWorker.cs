@@ -95,7 +95,7 @@ namespace ERP_Service.Workers
             catch (OperationCanceledException) when (_cts.IsCancellationRequested) { }
             catch (Exception ex)
             {
-                _logger.LogError("UsersSyncWorker DoWork -> " + ex.Message, ex);
+                _logger.LogError(ex, "UsersSyncWorker DoWork -> {Message}", ex.Message);
             }
             finally
             {

@@ -79,7 +79,7 @@ namespace ERP_Service.Workers
             {
                 // This is reached only by failures outside sync, such as reading configurations or
                 // logging in, and it ends the rest of this tick's taxpayer loop.
-                _logger.LogError(ex.Message, ex);
+                _logger.LogError(ex, "{Message}", ex.Message);
             }
             finally
             {
