@@ -15,7 +15,7 @@ bash scripts/trust-cert.sh
 # Update server stand-in for UpdateBackgroundService (stubs/UpdateFeed, http://127.0.0.1:52490)
 bash stubs/UpdateFeed/serve.sh
 
-dotnet build 003_ERPService/ERP_Service.csproj -c Release -o run/service -v q -nologo -clp:ErrorsOnly
+dotnet build ERP_Service/ERP_Service.csproj -c Release -o run/service -v q -nologo -clp:ErrorsOnly
 dotnet build stubs/MainServer/MainServer.csproj -c Release -o run/mainserver -v q -nologo -clp:ErrorsOnly
 
 # start NAME DLL URL STATUS TRIES ARGS...: starts run/NAME/DLL in the background (log run/NAME.log,

@@ -3,8 +3,8 @@
 # CertificateManager finds it in the machine's root store and the start goes on.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-if ! cmp -s 003_ERPService/src/Certificado/localhost-cert.crt /usr/local/share/ca-certificates/erp-service-localhost.crt; then
+if ! cmp -s ERP_Service/src/Certificado/localhost-cert.crt /usr/local/share/ca-certificates/erp-service-localhost.crt; then
   command -v update-ca-certificates >/dev/null || { apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq ca-certificates >/dev/null; }
-  cp 003_ERPService/src/Certificado/localhost-cert.crt /usr/local/share/ca-certificates/erp-service-localhost.crt
+  cp ERP_Service/src/Certificado/localhost-cert.crt /usr/local/share/ca-certificates/erp-service-localhost.crt
   update-ca-certificates >/dev/null
 fi
