@@ -162,7 +162,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         /// <summary>
         /// Plazo del crédito en días
         /// </summary>        
-        [RequiredIf("CondicionVenta", new object[] { IdMedioPagoTarjeta, "04" }, ErrorMessage = "Plazo del crédito requerido")]
+        [RequiredIf("CondicionVenta", new object[] { CondicionVentaCredito, "04" }, ErrorMessage = "Plazo del crédito requerido")]
         public int? PlazoCreditoEnDias
         {
             // Zero or negative days read as null, so RequiredIf reports the term as missing on
@@ -182,15 +182,16 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         [StringLength(50)]
         public string? NotaCxc { get; set; }
         /// <summary>
-        /// The same "02" is used both as the credit sale condition in CondicionVenta and as the
-        /// card payment type in MediosDePago.
+        /// "02" is the card payment type in MediosDePago and also the credit sale condition in
+        /// CondicionVenta.
         /// </summary>
         const string IdMedioPagoTarjeta = "02";
+        const string CondicionVentaCredito = "02";
 
         /// <summary>
         /// Id del receptor
         /// </summary>        
-        [RequiredIf("CondicionVenta", new object[] { IdMedioPagoTarjeta, "04" }, ErrorMessage = "El cliente debe estar registrado para tener documentos a crédito")]
+        [RequiredIf("CondicionVenta", new object[] { CondicionVentaCredito, "04" }, ErrorMessage = "El cliente debe estar registrado para tener documentos a crédito")]
         public int? IdReceptor
         {
             // An id of 0 or less reads as null, so the RequiredIf check fails for an unregistered
@@ -208,13 +209,13 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         {
             // True for sale condition "02" or "04". These are the same values that make IdReceptor
             // and PlazoCreditoEnDias required.
-            return CondicionVenta == IdMedioPagoTarjeta || CondicionVenta == "04";
+            return CondicionVenta == CondicionVentaCredito || CondicionVenta == "04";
         }
 
         public bool documentoCreditoConReceptor()
         {
             // Only "02" counts here, not "04", and the receiver id must be positive.
-            return CondicionVenta == IdMedioPagoTarjeta && (IdReceptor ?? 0) > 0;
+            return CondicionVenta == CondicionVentaCredito && (IdReceptor ?? 0) > 0;
         }
 
         #endregion
@@ -229,7 +230,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         {
             get
             {
-                bool serTaxed = false, hasTaxes = false;
+                bool isService = false, hasTaxes = false;
                 decimal servTaxedSubTotal = 0, servTaxedSubTotalIva = 0;
                 if(DetallesDocumento()?.Count > 0)
                 {
@@ -237,18 +238,18 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                     {
                         if (!string.IsNullOrEmpty(line.DetalleSurtidos))
                         {
-                            serTaxed = true;
+                            isService = true;
                             var taxedParts = line.DetalleSurtidos.CalcularMontosSurtidoPorTipo();
                             servTaxedSubTotalIva = taxedParts.Item2;
                             servTaxedSubTotal += servTaxedSubTotalIva * line.Cantidad;                            
                         }
                         else
                         {
-                            // serTaxed is not reset per line by the assortment branch, but it is
+                            // isService is not reset per line by the assortment branch, but it is
                             // overwritten here before use. hasTaxes is never reset, so a line with
                             // no tax code keeps the previous line's result.
-                            serTaxed = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
-                            if (serTaxed)//Mira si el producto es servicio
+                            isService = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
+                            if (isService)//Mira si el producto es servicio
                             {
                                 var impuesto = line.ImpuestosDocumento()?.FirstOrDefault();
                                 if (impuesto != null && !string.IsNullOrEmpty(impuesto.CodigoTarifa))
@@ -282,7 +283,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         {
             get
             {
-                bool serTaxed = false, hasTaxes = false;
+                bool isService = false, hasTaxes = false;
                 decimal servTaxedSubTotal = 0, servTaxedSubTotalIva = 0;
                 if(DetallesDocumento()?.Count > 0)
                 {
@@ -296,8 +297,8 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         }
                         else
                         {
-                            serTaxed = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
-                            if (serTaxed)//Mira si el producto es servicio
+                            isService = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
+                            if (isService)//Mira si el producto es servicio
                             {
                                 var impuesto = line.ImpuestosDocumento()?.FirstOrDefault();
                                 if (impuesto != null && !string.IsNullOrEmpty(impuesto.CodigoTarifa))
@@ -437,7 +438,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         {
             get
             {
-                decimal taxedSubTotal = 0;
+                decimal totalDescuentos = 0;
                 if(DetallesDocumento()?.Count > 0)
                 {
                     foreach (var line in DetallesDocumento().Where(x => x.validLine))
@@ -445,7 +446,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         
                         if (string.IsNullOrEmpty(line.DetalleSurtidos))
                         {
-                            taxedSubTotal += line.MontoDescuento;
+                            totalDescuentos += line.MontoDescuento;
                         }
                     }                    
                 }
@@ -453,7 +454,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                 {
                     return this._totalDescuentos;
                 }                
-                return taxedSubTotal;
+                return totalDescuentos;
             }
             set
             {
@@ -473,19 +474,19 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         {
             get
             {
-                decimal taxedSubTotal = 0;
+                decimal totalImpuesto = 0;
                 if(DetallesDocumento()?.Count > 0)
                 {
                     foreach (var line in DetallesDocumento().Where(x => x.validLine))
                     {
-                        taxedSubTotal += line.ImpuestoNeto ?? 0;
+                        totalImpuesto += line.ImpuestoNeto ?? 0;
                     }                    
                 }
                 else
                 {
                     return this._totalImpuesto;
                 }                
-                return taxedSubTotal;
+                return totalImpuesto;
             }
             set
             {
@@ -548,7 +549,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         }
 
         private const decimal IvadevueltoMax = 1m;
-        private static decimal R5(decimal v) => Math.Round(v, 5);
+        private static decimal Round5(decimal v) => Math.Round(v, 5);
 
         /// <summary>
         /// Returns 0 unless the gross, the eligible taxes and the card payment are all positive.
@@ -560,15 +561,15 @@ namespace ERP_Frontend.Shared.UI.Interfaces
             if (bruto <= 0m || impuestosElegibles <= 0m || pagadoConTarjeta <= 0m)
                 return 0m;
 
-            var a = IvadevueltoMax;
+            var factorDevolucion = IvadevueltoMax;
 
-            // IvadevueltoMax and a are equal, so their difference is always 0 and this branch
-            // always runs. The refund is the full eligible tax rounded to 5 decimals. The
+            // IvadevueltoMax and factorDevolucion are equal, so their difference is always 0 and
+            // this branch always runs. The refund is the full eligible tax rounded to 5 decimals. The
             // multiplication below is only reached if the factor is set apart from IvadevueltoMax.
-            if (IvadevueltoMax - a <= 0.0000001m)
-                return R5(impuestosElegibles);
+            if (IvadevueltoMax - factorDevolucion <= 0.0000001m)
+                return Round5(impuestosElegibles);
 
-            return R5(impuestosElegibles * a);
+            return Round5(impuestosElegibles * factorDevolucion);
         }
 
         // Calculo normal
@@ -589,11 +590,11 @@ namespace ERP_Frontend.Shared.UI.Interfaces
             try
             {
                 var bruto = ComputeBruto();
-                var elig = ComputeEligibleTaxes();
+                var impuestosElegibles = ComputeEligibleTaxes();
                 var pagadoTarjeta = ComputeTotalPagadoConTarjeta();
 
                 _totalIvadevuelto = ComputeIvaDevueltoAgainstBruto(
-                    bruto, elig, pagadoTarjeta);
+                    bruto, impuestosElegibles, pagadoTarjeta);
 
                 // Example: net sale 1000, tax 130 and service charge 100 give a gross of 1230. If
                 // 130 of that tax is eligible and the card paid 1230, the refund is 130 and the
@@ -624,15 +625,15 @@ namespace ERP_Frontend.Shared.UI.Interfaces
             get
             {
                 var hasTaxes = false;
-                var serTaxed = false;
+                var isService = false;
                 decimal mercTaxedSubTotal = 0, taxedSubTotalIva = 0;
                 if(DetallesDocumento()?.Count > 0)
                 {
                     foreach (var line in DetallesDocumento().Where(x => x.validLine))
                     {
                         taxedSubTotalIva = 0;
-                        serTaxed = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
-                        if (!serTaxed)
+                        isService = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
+                        if (!isService)
                         {
                             var impuesto = line.ImpuestosDocumento()?.FirstOrDefault();
                             if (impuesto != null && !string.IsNullOrEmpty(impuesto.CodigoTarifa))
@@ -672,15 +673,15 @@ namespace ERP_Frontend.Shared.UI.Interfaces
             get
             {
                 bool hasTaxes = false;
-                bool serTaxed = false;
-                decimal mercTaxedSubTotal = 0, taxedSubTotalIva = 0;
+                bool isService = false;
+                decimal servExoneradoSubTotal = 0, taxedSubTotalIva = 0;
                 if(DetallesDocumento()?.Count > 0)
                 {
                     foreach (var line in DetallesDocumento().Where(x=>x.validLine))
                     {
                         taxedSubTotalIva = 0;
-                        serTaxed = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
-                        if (serTaxed)
+                        isService = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
+                        if (isService)
                         {
                             var impuesto = line.ImpuestosDocumento()?.FirstOrDefault();
                             if (impuesto != null && !string.IsNullOrEmpty(impuesto.CodigoTarifa))
@@ -692,7 +693,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                                 if (!hasTaxes)
                                 {                                    
                                     taxedSubTotalIva = ((impuesto.Tarifa ?? 0) > 0 ? valorPorExo / (impuesto.Tarifa ?? 0) : 0) * line.MontoTotal;
-                                    mercTaxedSubTotal += taxedSubTotalIva;
+                                    servExoneradoSubTotal += taxedSubTotalIva;
                                 }
                             }
                         }
@@ -702,7 +703,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                 {
                     return this._totalServExonerado;
                 }              
-                return mercTaxedSubTotal;
+                return servExoneradoSubTotal;
             }
             set
             {
@@ -722,8 +723,8 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         {
             get
             {
-                var totalOtrosCargos = GetOtrosCargos();
-                return totalOtrosCargos?.Sum(x => x.MontoCargo) ?? 0;
+                var otrosCargos = GetOtrosCargos();
+                return otrosCargos?.Sum(x => x.MontoCargo) ?? 0;
             }
             set
             {
@@ -743,10 +744,10 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         /// </summary>
         private void UpdateOtrosCargos()
         {
-            var totalOtrosCargos = GetOtrosCargos();
-            var prop = totalOtrosCargos?.FirstOrDefault(x => x.TipoDocumento == this.IdTipoDocumentoImpuestoServicio);
-            if (prop != null)
-                prop.MontoCargo = TotalVentaNeta * 0.10m;//10% sobre el total venta    
+            var otrosCargos = GetOtrosCargos();
+            var cargoServicio = otrosCargos?.FirstOrDefault(x => x.TipoDocumento == this.IdTipoDocumentoImpuestoServicio);
+            if (cargoServicio != null)
+                cargoServicio.MontoCargo = TotalVentaNeta * 0.10m;//10% sobre el total venta    
         }
         public int? IdOrigenDocumento { get; set; }
         public short? IdTipoPrecioTerminal { get; set; }
@@ -760,7 +761,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         {
             get
             {
-                bool serTaxed = false, hasTaxes = false;
+                bool isService = false, hasTaxes = false;
                 decimal servTaxedSubTotal = 0, servTaxedSubTotalIva = 0;
                 if(DetallesDocumento()?.Count > 0)
                 {
@@ -774,8 +775,8 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         }
                         else
                         {
-                            serTaxed = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
-                            if (serTaxed)//Mira si el producto es servicio
+                            isService = line.Codigo.ComputeProductType() == (short)ProductTypeEnum.Service;
+                            if (isService)//Mira si el producto es servicio
                             {
                                 var impuesto = line.ImpuestosDocumento()?.FirstOrDefault();
                                 if (impuesto != null && !string.IsNullOrEmpty(impuesto.CodigoTarifa))
