@@ -53,24 +53,24 @@ namespace ERP_Backend.Auth
                 else
                 {
                     UsuarioDTO user = response.user;
-                    //3. Genero el token con toda la información del usuario que va a ir en el token
+                    //Genero el token con toda la información del usuario que va a ir en el token
 
-                    var tokenWasGenerated = GenerateToken(user);
-                    if (tokenWasGenerated == null)
+                    var generatedToken = GenerateToken(user);
+                    if (generatedToken == null)
                     {
                         var strAdicional = (string.IsNullOrEmpty(loginData.IdSucursal) && string.IsNullOrEmpty(loginData.IdTerminal)) ? string.Empty : "Sucursal: " + loginData.IdSucursal + " Terminal: " + loginData.IdTerminal;
                         return new AuthenticationResponseDTO() { authenticated = false, token = new UserToken(), message = "No se le ha otorgado acceso al usuario ingresado. " + strAdicional  };
                     }
                     else
                     {
-                        ContribuyenteDTO contribuyenteDTO = tokenWasGenerated.Value.Item2;
+                        ContribuyenteDTO contribuyenteDTO = generatedToken.Value.Item2;
 
                         if (!contribuyenteDTO.Estado) 
                         {
                             return new AuthenticationResponseDTO() { authenticated = false, token = new UserToken(), message = "Contribuyente desactivado" };
                         }
 
-                        UserToken token = tokenWasGenerated.Value.Item1;
+                        UserToken token = generatedToken.Value.Item1;
 
                         return new AuthenticationResponseDTO()
                         {

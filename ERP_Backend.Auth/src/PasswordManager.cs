@@ -85,9 +85,9 @@ namespace ERP_Backend.Auth
             try
             {
 
-                string EncodedPassword2 = Encode(rawPassword);
+                string newEncodedPassword = Encode(rawPassword);
 
-                return EncodedPassword2.Equals(encodedPassword);
+                return newEncodedPassword.Equals(encodedPassword);
 
             }
             catch (Exception)

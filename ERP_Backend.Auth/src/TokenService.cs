@@ -103,11 +103,11 @@ namespace ERP_Backend.Auth
                        
                    };
 
-            IEnumerable<Claim> claimsFiltrados = claims;
+            IEnumerable<Claim> allClaims = claims;
 
             if (user.IsServicioLocal)
             {
-                 claimsFiltrados = claimsFiltrados.Concat(new[] { new Claim("ISL", "True"), new Claim("IdSrv", user.IdServicioLocal.ToString()) });
+                 allClaims = allClaims.Concat(new[] { new Claim("ISL", "True"), new Claim("IdSrv", user.IdServicioLocal.ToString()) });
             }
 
             var key = Encoding.UTF8.GetBytes(_configuration.GetSection("JwtSettings")["SecurityKey"]);
@@ -118,7 +118,7 @@ namespace ERP_Backend.Auth
             JwtSecurityToken jwtToken = new(
                 issuer: _configuration.GetSection("JwtSettings")["Issuer"],
                 audience: _configuration.GetSection("JwtSettings")["Audience"],
-                claims: claimsFiltrados,
+                claims: allClaims,
                 notBefore: DateTime.UtcNow,
                 expires: expires,
                 signingCredentials: credentials

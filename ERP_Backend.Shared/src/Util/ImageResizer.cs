@@ -8,43 +8,43 @@ namespace ERP_Backend.Shared.Util
         /// <summary>
         /// Resize the image to the specified width and height.
         /// </summary>
-        /// <param name="mg">The image to resize.</param>
+        /// <param name="image">The image to resize.</param>
         /// <param name="width">The width to resize to.</param>
         /// <param name="height">The height to resize to.</param>
         /// <returns>The resized image.</returns>
-        public static Bitmap ResizeImage(Bitmap mg, int width, int height)
+        public static Bitmap ResizeImage(Bitmap image, int width, int height)
         {
-            return resizeImage(mg, new Size(width, height));
+            return resizeImage(image, new Size(width, height));
         }
 
-        public static Bitmap ResizeImage(Bitmap mg, Size newSize)
+        public static Bitmap ResizeImage(Bitmap image, Size newSize)
         {
-            return resizeImage(mg, newSize);
+            return resizeImage(image, newSize);
         }
 
-        private static Bitmap resizeImage(Bitmap mg, Size newSize)
+        private static Bitmap resizeImage(Bitmap image, Size newSize)
         {
             double ratio = 0;
-            int newWidth = 0, newHeight = 0;
-            if (mg.Width / Convert.ToDouble(newSize.Width) > mg.Height / Convert.ToDouble(newSize.Height))
-                ratio = Convert.ToDouble(mg.Width) / Convert.ToDouble(newSize.Width);
+            int offsetX = 0, offsetY = 0;
+            if (image.Width / Convert.ToDouble(newSize.Width) > image.Height / Convert.ToDouble(newSize.Height))
+                ratio = Convert.ToDouble(image.Width) / Convert.ToDouble(newSize.Width);
             else
-                ratio = Convert.ToDouble(mg.Height) / Convert.ToDouble(newSize.Height);
+                ratio = Convert.ToDouble(image.Height) / Convert.ToDouble(newSize.Height);
 
 
             Bitmap newImage;
-            Size safeSize = new Size((int)(mg.Width / ratio), (int)(mg.Height / ratio));
+            Size safeSize = new Size((int)(image.Width / ratio), (int)(image.Height / ratio));
             newImage = new Bitmap(newSize.Width, newSize.Height);
-            newWidth = (newSize.Width - safeSize.Width) / 2;
-            newHeight = (newSize.Height - safeSize.Height) / 2;
-            using (Graphics gdest = Graphics.FromImage(newImage))
+            offsetX = (newSize.Width - safeSize.Width) / 2;
+            offsetY = (newSize.Height - safeSize.Height) / 2;
+            using (Graphics graphics = Graphics.FromImage(newImage))
             {
                 //*** Set Interpolation as prefered.  There are more modes then high/low
-                gdest.SmoothingMode = SmoothingMode.HighQuality;
-                gdest.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                gdest.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                Rectangle destRect = new Rectangle(newWidth, newHeight, safeSize.Width, safeSize.Height);
-                gdest.DrawImage(mg, destRect, new Rectangle(0, 0, mg.Width, mg.Height), GraphicsUnit.Pixel);
+                graphics.SmoothingMode = SmoothingMode.HighQuality;
+                graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
+                Rectangle destRect = new Rectangle(offsetX, offsetY, safeSize.Width, safeSize.Height);
+                graphics.DrawImage(image, destRect, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
                 return newImage;
             }
         }

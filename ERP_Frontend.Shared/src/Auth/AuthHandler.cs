@@ -14,7 +14,7 @@ namespace ERP_Frontend.Shared.Auth
     /// </summary>
     public class AuthHandler : DelegatingHandler
     {
-        private readonly ITokenProvider _tokenService;
+        private readonly ITokenProvider _tokenProvider;
         private readonly Action<string> _onUnauthorized;
 
         /// <summary>
@@ -30,9 +30,9 @@ namespace ERP_Frontend.Shared.Auth
             "/api/Authentication/RegenerateToken"
         };
 
-        public AuthHandler(ITokenProvider tokenService, Action<string> onUnauthorized = null)
+        public AuthHandler(ITokenProvider tokenProvider, Action<string> onUnauthorized = null)
         {
-            _tokenService = tokenService;
+            _tokenProvider = tokenProvider;
             _onUnauthorized = onUnauthorized;
         }
 
@@ -40,7 +40,7 @@ namespace ERP_Frontend.Shared.Auth
         {
             // The token is fetched on every request, so a token refreshed after login is picked up
             // without rebuilding the client.
-            var token = await _tokenService.GetTokenAsync();
+            var token = await _tokenProvider.GetTokenAsync();
             // A null or empty token sends the request without an Authorization header.
             if (!string.IsNullOrEmpty(token))
             {

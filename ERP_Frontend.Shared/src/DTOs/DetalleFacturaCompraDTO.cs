@@ -260,7 +260,7 @@ public class DetalleFacturaCompraDTO : DetalleDocumento, IDetalleDocumento
         }
         else
         {
-            _montoDescuento = (decimal)0.0M;
+            _montoDescuento = 0M;
         }
     }
 

@@ -116,18 +116,18 @@ namespace ERP_Frontend.Shared.DTOs
                         isMercancia = ProductExtensions.ComputeProductType(linea.Codigo) == 1;
                         // Only the first tax entry of a line is used; a line without one adds
                         // nothing.
-                        var descuento = linea.ImpuestoFacturaCompras.FirstOrDefault();
-                        if (descuento != null)
+                        var impuesto = linea.ImpuestoFacturaCompras.FirstOrDefault();
+                        if (impuesto != null)
                         {
-                            isExempt = ProductExtensions.ComputeExento(descuento.CodigoTarifa);
+                            isExempt = ProductExtensions.ComputeExento(impuesto.CodigoTarifa);
                             // The exoneration percentage is capped at the rate so the share never
                             // exceeds the whole line amount.
-                            var porcentajeExonera = Convert.ToDecimal((object)descuento.PorcentajeExoneracion) >= descuento.Tarifa ? descuento.Tarifa : Convert.ToDecimal((object)descuento.PorcentajeExoneracion);
+                            var porcentajeExonera = Convert.ToDecimal(impuesto.PorcentajeExoneracion) >= impuesto.Tarifa ? impuesto.Tarifa : Convert.ToDecimal(impuesto.PorcentajeExoneracion);
                             if (!isExempt && !isMercancia)
                             {
                                 // A zero or missing rate contributes nothing rather than dividing
                                 // by zero.
-                                computedTotal = descuento.Tarifa > 0 ? porcentajeExonera.Value / descuento.Tarifa.Value * linea.MontoTotal : 0;
+                                computedTotal = impuesto.Tarifa > 0 ? porcentajeExonera.Value / impuesto.Tarifa.Value * linea.MontoTotal : 0;
 
                                 computedSubtotal = computedSubtotal + computedTotal;
                             }
@@ -158,15 +158,15 @@ namespace ERP_Frontend.Shared.DTOs
                     {
                         computedTotal = 0m;
                         isMercancia = ProductExtensions.ComputeProductType(linea.Codigo) == 1;
-                        var descuento = linea.ImpuestoFacturaCompras.FirstOrDefault();
-                        if (descuento != null)
+                        var impuesto = linea.ImpuestoFacturaCompras.FirstOrDefault();
+                        if (impuesto != null)
                         {
-                            isExempt = ProductExtensions.ComputeExento(descuento.CodigoTarifa);
-                            var porcentajeExonera = Convert.ToDecimal((object)descuento.PorcentajeExoneracion) >= descuento.Tarifa ? descuento.Tarifa : Convert.ToDecimal((object)descuento.PorcentajeExoneracion);
+                            isExempt = ProductExtensions.ComputeExento(impuesto.CodigoTarifa);
+                            var porcentajeExonera = Convert.ToDecimal(impuesto.PorcentajeExoneracion) >= impuesto.Tarifa ? impuesto.Tarifa : Convert.ToDecimal(impuesto.PorcentajeExoneracion);
 
                             if (!isExempt && isMercancia)
                             {
-                                computedTotal = descuento.Tarifa > 0 ? porcentajeExonera.Value / descuento.Tarifa.Value * linea.MontoTotal : 0;
+                                computedTotal = impuesto.Tarifa > 0 ? porcentajeExonera.Value / impuesto.Tarifa.Value * linea.MontoTotal : 0;
 
                                 computedSubtotal = computedSubtotal + computedTotal;
                             }

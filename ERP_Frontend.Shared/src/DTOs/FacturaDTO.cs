@@ -568,7 +568,7 @@ public class FacturaDTO : IDocumento, ICloneable, IBranchInfoReplace
     public void MergeLinesWithSameProduct()
     {
 
-        var LINEASAGRUP = DetalleFacturas
+        var lineasAgrupadas = DetalleFacturas
             .GroupBy(x => new
             {
                 x.CodigoProducto,
@@ -581,15 +581,15 @@ public class FacturaDTO : IDocumento, ICloneable, IBranchInfoReplace
             .Select(g =>
             {
                 var first = g.First();
-                var first2 = (DetalleFacturaDTO)first.Clone();
+                var lineaFusionada = (DetalleFacturaDTO)first.Clone();
 
-                first2.Cantidad = g.Sum(x => x.Cantidad);
-                first2.Cajas = g.Sum(x => x.Cajas ?? 0);
+                lineaFusionada.Cantidad = g.Sum(x => x.Cantidad);
+                lineaFusionada.Cajas = g.Sum(x => x.Cajas ?? 0);
 
                 if (first.ImpuestoFacturas.Any()) {
                     var mainTax = first.ImpuestoFacturas.First();
                     // This value is read but never used.
-                    var subtotalTotal = first2.SubTotal;
+                    var subtotalTotal = lineaFusionada.SubTotal;
                     var montoTotalIva = g
                             .SelectMany(x => x.ImpuestoFacturas)
                             .Sum(x => x.Monto ?? 0m);
@@ -598,7 +598,7 @@ public class FacturaDTO : IDocumento, ICloneable, IBranchInfoReplace
                     // The group is reduced to one tax entry taken from the first line's first tax,
                     // with summed amounts. Any other tax types on the lines are folded into this
                     // single entry.
-                    first2.ImpuestoFacturas = new List<ImpuestoFacturaDTO>
+                    lineaFusionada.ImpuestoFacturas = new List<ImpuestoFacturaDTO>
                     {
                         new ()
                         {
@@ -612,11 +612,11 @@ public class FacturaDTO : IDocumento, ICloneable, IBranchInfoReplace
                         }
                     };
                 }
-                return first2;
+                return lineaFusionada;
             })
             .ToList();
         // Replaces the collection with a List and drops the original line objects.
-        this.DetalleFacturas = LINEASAGRUP;
+        this.DetalleFacturas = lineasAgrupadas;
     }
 
     public override List<MedioPagoDocumento> MediosDePago()

@@ -30,9 +30,9 @@ public class AccountsRepository: IAccountsRepository, ILocalAccountsRepository
     private readonly IHttpService _httpService;
 
 
-    public AccountsRepository(IHttpService httpClient)
+    public AccountsRepository(IHttpService httpService)
     {
-        _httpService = httpClient;
+        _httpService = httpService;
     }
     /// <summary>
     /// A new options object is built on each access; case-insensitive matching lets camelCase JSON
@@ -56,8 +56,8 @@ public class AccountsRepository: IAccountsRepository, ILocalAccountsRepository
         if (response.StatusCode == HttpStatusCode.InternalServerError)
         {
             var options = new JsonSerializerOptions {PropertyNameCaseInsensitive = true};
-            var responses = await response.Content.ReadAsStringAsync();
-           var globalResult=  JsonSerializer.Deserialize<GlobalResult>(responses, options);
+            var responseBody = await response.Content.ReadAsStringAsync();
+           var globalResult=  JsonSerializer.Deserialize<GlobalResult>(responseBody, options);
             throw new ApplicationException(globalResult?.Message);
 
         }
@@ -118,8 +118,8 @@ public class AccountsRepository: IAccountsRepository, ILocalAccountsRepository
         if (response.StatusCode == HttpStatusCode.InternalServerError)
         {
             var options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true };
-            var responses = await response.Content.ReadAsStringAsync();
-            var globalResult = JsonSerializer.Deserialize<GlobalResult>(responses, options);
+            var responseBody = await response.Content.ReadAsStringAsync();
+            var globalResult = JsonSerializer.Deserialize<GlobalResult>(responseBody, options);
             // A 500 body that is the JSON literal null gives a null globalResult, so the exception
             // message is null.
             throw new ApplicationException(globalResult?.Message);
@@ -160,17 +160,17 @@ public class AccountsRepository: IAccountsRepository, ILocalAccountsRepository
             if (response.IsSuccessStatusCode)
             {
 
-                var p = JsonSerializer.Deserialize<GlobalResult>(responseString, defaultJsonSerializerOptions);
+                var result = JsonSerializer.Deserialize<GlobalResult>(responseString, defaultJsonSerializerOptions);
               
                 // A body of JSON null deserializes to null, which is replaced by a failure result
                 // so callers never receive null.
-                if(p == null)
+                if(result == null)
                 {
-                    p = new GlobalResult();
-                    p.Status = false;
-                    p.Message = "Error al procesar respuesta";
+                    result = new GlobalResult();
+                    result.Status = false;
+                    result.Message = "Error al procesar respuesta";
                 }
-                return p;
+                return result;
             }
 
             // Any non-success status gets this fixed message; the response body is ignored.

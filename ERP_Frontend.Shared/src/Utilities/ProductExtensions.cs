@@ -588,7 +588,7 @@ namespace ERP_Frontend.Shared.Utilities
                 // text. Units keeps the raw number read, and Weight is that number over
                 // DivisorPeso.
                 productUnits = decimal.Parse(productUnitsText);
-                productWeight = productUnits / (decimal)barcodeSettings.DivisorPeso; 
+                productWeight = productUnits / barcodeSettings.DivisorPeso; 
             }
 
             decimal productTotalPriceAmount = 0m;
