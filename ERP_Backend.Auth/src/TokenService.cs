@@ -123,12 +123,11 @@ namespace ERP_Backend.Auth
                 expires: expires,
                 signingCredentials: credentials
             );
-            UserToken userToken = new()
+            return new()
             {
                 Token = new JwtSecurityTokenHandler().WriteToken(jwtToken),
                 Expiration = expires
             };
-            return userToken;
         }
     }
 }

@@ -71,7 +71,7 @@ namespace ERP_Frontend.Shared.DTOs
 
         public bool? Anulado { get; set; }
 
-        public byte TipoDocumento { get; set; } = 1;
+        public byte TipoDocumento { get; set; } = AjusteTipoDocumento.Ajuste;
 
         public int? IdUsuarioAnula { get; set; }
 
@@ -107,12 +107,12 @@ namespace ERP_Frontend.Shared.DTOs
         /// <summary>
         /// Indica si el ajuste está en estado Borrador (solo para tomas físicas)
         /// </summary>
-        public bool EsBorrador => TipoDocumento == 2 && Estado == 1;
+        public bool EsBorrador => TipoDocumento == AjusteTipoDocumento.TomaFisica && Estado == AjusteEstado.Borrador;
 
         /// <summary>
         /// Indica si el ajuste está aplicado (solo para tomas físicas)
         /// </summary>
-        public bool EstaAplicado => TipoDocumento == 2 && Estado == 2;
+        public bool EstaAplicado => TipoDocumento == AjusteTipoDocumento.TomaFisica && Estado == AjusteEstado.Aplicado;
 
         public void ReplaceBranchInfo(SucursalDTO sucursalInfo) {
             // Only an explicit true applies. Null or false leaves the taxpayer name untouched, and

@@ -79,7 +79,7 @@ namespace ERP_Frontend.Shared.DTOs
         [JsonIgnore]
         public string NombreTipoAjuste
         {
-            get { return IdTipoAjuste == 1 ? "Entrada" : "Salida"; }
+            get { return IdTipoAjuste == TipoAjusteConstantes.Entrada ? "Entrada" : "Salida"; }
         }
 
         [JsonIgnore]
@@ -87,7 +87,7 @@ namespace ERP_Frontend.Shared.DTOs
         {
             // Type 1 adds units and any other type subtracts them; a missing stock counts as 0.
             // Example: stock 10, 3 units, type 0 gives 7.
-            get { return ExistenciaActual.GetValueOrDefault() + (IdTipoAjuste == 1 ? Unidades : -Unidades); }
+            get { return ExistenciaActual.GetValueOrDefault() + (IdTipoAjuste == TipoAjusteConstantes.Entrada ? Unidades : -Unidades); }
             set { }
         }
 

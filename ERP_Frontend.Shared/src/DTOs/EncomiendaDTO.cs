@@ -7,6 +7,7 @@
  * input. Navigations marked JsonIgnore never travel in JSON, while the route and destination do,
  * and RutaNombre and DestinoNombre read from those two.
  */
+using ERP_Frontend.Shared.Constants;
 using ERP_Frontend.Shared.DTOs;
 using System;
 using System.Collections.Generic;
@@ -159,7 +160,7 @@ public class EncomiendaDTO
     public decimal TotalVenta { get; set; }
 
     // Estado
-    public int Estado { get; set; } = 1; // 1=Activa, 2=Entregada, 3=Cancelada
+    public int Estado { get; set; } = EncomiendaDefaults.EstadoActiva; // 1=Activa, 2=Entregada, 3=Cancelada
 
     // Auditoría
     public bool Eliminado { get; set; }

@@ -37,8 +37,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// </summary>
         public override string ToString()
         {
-            string result = JsonSerializer.Serialize(this);
-            return result;
+            return JsonSerializer.Serialize(this);
         }
     }
 
@@ -83,8 +82,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// </summary>
         public override string ToString()
         {
-            string result = JsonSerializer.Serialize(this);
-            return result;
+            return JsonSerializer.Serialize(this);
         }
 
     }
@@ -146,8 +144,7 @@ namespace ERP_Frontend.Shared.Utilities
 
         public override string ToString()
         {
-            string result = JsonSerializer.Serialize(this);
-            return result;
+            return JsonSerializer.Serialize(this);
         }
 
     }
@@ -184,8 +181,7 @@ namespace ERP_Frontend.Shared.Utilities
         {
             // The explicit type argument serializes only the ErrorResult shape, so properties of
             // any subclass are left out.
-            string result = JsonSerializer.Serialize<ErrorResult>(this);
-            return result;
+            return JsonSerializer.Serialize<ErrorResult>(this);
         }
 
     }
@@ -218,8 +214,7 @@ namespace ERP_Frontend.Shared.Utilities
 
         public override string ToString()
         {
-            string result = JsonSerializer.Serialize(this);
-            return result;
+            return JsonSerializer.Serialize(this);
         }
 
     }
@@ -254,8 +249,7 @@ namespace ERP_Frontend.Shared.Utilities
         /// </summary>
         public override string ToString()
         {
-            string result = JsonSerializer.Serialize(this);
-            return result;
+            return JsonSerializer.Serialize(this);
         }
     }
 
@@ -277,8 +271,7 @@ namespace ERP_Frontend.Shared.Utilities
 
         public override string ToString()
         {
-            string result = JsonSerializer.Serialize(this);
-            return result;
+            return JsonSerializer.Serialize(this);
         }
 
     }

@@ -158,7 +158,7 @@ namespace ERP_Frontend.Shared.Utilities
         }
         private ICollection<FacturaDescuentoDTO> parseDescuentos(ICollection<FacturaProformaDescuentoDTO> proformaDescuentos)
         {
-            ICollection<FacturaDescuentoDTO> facturaDescuentos = proformaDescuentos.Select(x => new FacturaDescuentoDTO()
+            return proformaDescuentos.Select(x => new FacturaDescuentoDTO()
             {
                 MontoDescuento = x.MontoDescuento,
                 NaturalezaDescuento = x.NaturalezaDescuento,
@@ -166,11 +166,10 @@ namespace ERP_Frontend.Shared.Utilities
                 IdTipoDescuento = x.IdTipoDescuento,
                 Porcentaje = x.Porcentaje,
             }).ToList();
-            return facturaDescuentos;
         }
         private ICollection<ImpuestoFacturaDTO> parseImpuestos(ICollection<ImpuestoFacturaProformaDTO> proformaImpuestos)
         {
-            ICollection<ImpuestoFacturaDTO> impuestoDTOs = proformaImpuestos.Select(x => new ImpuestoFacturaDTO()
+            return proformaImpuestos.Select(x => new ImpuestoFacturaDTO()
             {
                 NumeroLinea = x.NumeroLinea,
                 Codigo = x.Codigo,
@@ -196,11 +195,10 @@ namespace ERP_Frontend.Shared.Utilities
                 TarifaOriginal = x.TarifaOriginal,
                 CodigoTarifaOriginal = x.CodigoTarifaOriginal
             }).ToList();
-            return impuestoDTOs;
         }
         private ICollection<FacturaOtrosCargosDTO> parseOtrosCargos(ICollection<FacturaProformaOtrosCargosDTO> otrosCargos)
         {
-            ICollection<FacturaOtrosCargosDTO> otrosCargosDTOs = otrosCargos.Select(x => new FacturaOtrosCargosDTO()
+            return otrosCargos.Select(x => new FacturaOtrosCargosDTO()
             {
                 Detalle = x.Detalle,
                 TipoDocumento = x.TipoDocumento,
@@ -211,11 +209,10 @@ namespace ERP_Frontend.Shared.Utilities
                 IdTipoIdentificacion = x.IdTipoIdentificacion,
                 TipoDocumentoOtros = x.TipoDocumentoOtros
             }).ToList();
-            return otrosCargosDTOs;
         }
         private ICollection<FacturaReferenciaDTO> parseReferencias(ICollection<FacturaProformaReferenciaDTO> referencias)
         {
-            ICollection<FacturaReferenciaDTO> referenciaDTOs = referencias.Select(x => new FacturaReferenciaDTO()
+            return referencias.Select(x => new FacturaReferenciaDTO()
             {
                 Codigo = x.Codigo,
                 FechaEmision = x.FechaEmision,
@@ -224,35 +221,31 @@ namespace ERP_Frontend.Shared.Utilities
                 Razon = x.Razon,
                 TipoDoc = x.TipoDoc
             }).ToList();
-            return referenciaDTOs;
         }
         private ICollection<MedioPagoFacturaDTO> parseMedioPago(ICollection<MedioPagoFacturaProformaDTO> mediosPago)
         {
-            ICollection<MedioPagoFacturaDTO> mediosPagoDTOs = mediosPago.Select(x => new MedioPagoFacturaDTO()
+            return mediosPago.Select(x => new MedioPagoFacturaDTO()
             {
                 IdMedioPago = x.IdMedioPago,
                 Monto = x.Monto
             }).ToList();
-            return mediosPagoDTOs;
         }
         private ICollection<DetalleFacturaCodigoDTO> parseCodigos(ICollection<DetalleFacturaProformaCodigoDTO> codigos)
         {
-            ICollection<DetalleFacturaCodigoDTO> codigosDTO = codigos.Select(x => new DetalleFacturaCodigoDTO()
+            return codigos.Select(x => new DetalleFacturaCodigoDTO()
             {
                 Codigo = x.Codigo,
                 NumeroLinea = x.NumeroLinea,
                 Tipo = x.Tipo
             }).ToList();
-            return codigosDTO;
         }
         private ICollection<OtroTextoDTO> parseOtrosTextos(ICollection<FacturaProformaOtroTextoDTO> textos)
         {
-            ICollection<OtroTextoDTO> otroTextoDTOs = textos.Select(x => new OtroTextoDTO()
+            return textos.Select(x => new OtroTextoDTO()
             {
                 Codigo = x.Codigo,
                 Valor = x.Valor
             }).ToList();
-            return otroTextoDTOs;
         }
 
         /// <summary>
