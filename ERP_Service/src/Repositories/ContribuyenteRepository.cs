@@ -36,7 +36,7 @@ namespace ERP_Service.Repositories
             {
 
                 // The includes load the related rows so the replacements in
-                // UpdateProductProperties act on collections the context already tracks.
+                // UpdateContribuyenteProperties act on collections the context already tracks.
                 var contribuyenteToUpdate = _context.Contribuyentes
                     .Include(x => x.ContribuyenteAdministracion)
                     .Include(x => x.ContribuyenteActividadEconomicas)
@@ -48,19 +48,19 @@ namespace ERP_Service.Repositories
                 if (contribuyenteToUpdate == null) // shouldn't happen
                     continue;
 
-                UpdateProductProperties(contribuyente, contribuyenteToUpdate);
+                UpdateContribuyenteProperties(contribuyente, contribuyenteToUpdate);
             }
 
             // Insert new contribuyentes into the database
-            foreach (var productToInsert in contribuyentes.Where(x => !IdsInDB.Contains(x.IdContribuyente)))
-                Insert(productToInsert);
+            foreach (var contribuyenteToInsert in contribuyentes.Where(x => !IdsInDB.Contains(x.IdContribuyente)))
+                Insert(contribuyenteToInsert);
 
             // Nothing is written until this single SaveChanges, so the whole batch of updates and
             // inserts is committed together.
             _context.SaveChanges();
         }
 
-        private void UpdateProductProperties(Contribuyente contribuyente, Contribuyente contribuyenteToUpdate)
+        private void UpdateContribuyenteProperties(Contribuyente contribuyente, Contribuyente contribuyenteToUpdate)
         {
             contribuyenteToUpdate.Nombre = contribuyente.Nombre;
             contribuyenteToUpdate.IdentificacionTipo = contribuyente.IdentificacionTipo;

@@ -19,8 +19,8 @@ namespace ERP_Service.Repositories
 
         public DateTime? GetLastProductSyncDate(int IdContribuyente)
         {
-            var r = _context.FechaSincronizacion.Where(x => x.IdContribuyente == IdContribuyente).Select(x => x.Productos).FirstOrDefault();
-            return r != DateTime.MinValue ? r : DateTime.Now.AddYears(-99);
+            var lastSync = _context.FechaSincronizacion.Where(x => x.IdContribuyente == IdContribuyente).Select(x => x.Productos).FirstOrDefault();
+            return lastSync != DateTime.MinValue ? lastSync : DateTime.Now.AddYears(-99);
         }
 
         public void UpdateLastProductSyncDate(int IdContribuyente, DateTime datetime)
@@ -42,8 +42,8 @@ namespace ERP_Service.Repositories
 
         public DateTime? GetLastClientSyncDate(int IdContribuyente)
         {
-            var r = _context.FechaSincronizacion.Where(x => x.IdContribuyente == IdContribuyente).Select(x => x.Clientes).FirstOrDefault();
-            return r != DateTime.MinValue ? r : DateTime.Now.AddYears(-99);
+            var lastSync = _context.FechaSincronizacion.Where(x => x.IdContribuyente == IdContribuyente).Select(x => x.Clientes).FirstOrDefault();
+            return lastSync != DateTime.MinValue ? lastSync : DateTime.Now.AddYears(-99);
         }
 
         public void UpdateLastClientSyncDate(int IdContribuyente, DateTime datetime)
@@ -138,8 +138,8 @@ namespace ERP_Service.Repositories
         /// </summary>
         private DateTime? GetLastSyncDate(int IdContribuyente, Expression<Func<FechaSincronizacion, DateTime>> mark)
         {
-            var r = _context.FechaSincronizacion.Where(x => x.IdContribuyente == IdContribuyente).Select(mark).FirstOrDefault();
-            return r != DateTime.MinValue ? r : DateTime.Now.AddYears(-99);
+            var lastSync = _context.FechaSincronizacion.Where(x => x.IdContribuyente == IdContribuyente).Select(mark).FirstOrDefault();
+            return lastSync != DateTime.MinValue ? lastSync : DateTime.Now.AddYears(-99);
         }
 
         /// <summary>

@@ -56,7 +56,7 @@ namespace ERP_Service.Repositories
                     continue;
                 }
 
-                UpdateProductProperties(receptor, receptorToUpdate);
+                UpdateReceptorProperties(receptor, receptorToUpdate);
             }
 
             // New records are added only when active; an inactive record with an unknown ID is
@@ -77,7 +77,7 @@ namespace ERP_Service.Repositories
         /// Copies every incoming field except the key and FechaRegistro, so the first registration
         /// time is kept.
         /// </summary>
-        private void UpdateProductProperties(Receptor receptor, Receptor receptorToUpdate)
+        private void UpdateReceptorProperties(Receptor receptor, Receptor receptorToUpdate)
         {
             receptorToUpdate.Estado = receptor.Estado;
             receptorToUpdate.FechaModifica = DateTime.Now;
