@@ -18,8 +18,7 @@ namespace ERP_Service.Certificado
 
         public async Task<bool> GetCertificateReady(string certificatePath, string password)
         {
-            var installed = InstallCertificate(certificatePath, password);
-            return installed;
+            return InstallCertificate(certificatePath, password);
         }
 
         public async Task<bool> CreateCertificate()

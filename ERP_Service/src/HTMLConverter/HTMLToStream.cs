@@ -66,8 +66,7 @@ namespace ERP_Service.HTMLConverter
                 Scale = 1.0f
             });
 
-            var ms = new MemoryStream(pdfBytes);
-            return ms;
+            return new MemoryStream(pdfBytes);
 
         }
     }

@@ -58,9 +58,9 @@ public class AppStorage : IAppStorage
     /// </summary>
     public int GetInt(string claimType)
     {
-        string _value = Get(claimType)?.ToString() ?? "";
-        int.TryParse(_value, out int _intvalue);
-        return _intvalue;
+        string value = Get(claimType)?.ToString() ?? "";
+        int.TryParse(value, out int intValue);
+        return intValue;
 
     }
     /// <summary>
@@ -68,8 +68,7 @@ public class AppStorage : IAppStorage
     /// </summary>
     public string GetString(string claimType)
     {
-        string _value = Get(claimType)?.ToString() ?? "";
-        return _value;
+        return Get(claimType)?.ToString() ?? "";
 
     }
 }

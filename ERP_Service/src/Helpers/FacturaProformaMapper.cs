@@ -48,11 +48,11 @@ namespace ERP_Service.Helpers
         {
             // Starts at 0, so a null, empty or non-numeric credit term yields 0 days. For example,
             // "30" gives 30, while "30 días" fails TryParse and also leaves 0.
-            var shortValue = 0;
+            var plazoCreditoEnDias = 0;
 
             if (!string.IsNullOrEmpty(facturaOffline.PlazoCredito))
             {
-                int.TryParse(facturaOffline.PlazoCredito, out shortValue);
+                int.TryParse(facturaOffline.PlazoCredito, out plazoCreditoEnDias);
             }
             // The fields set after this call replace whatever the mapping profile produced for
             // them.
@@ -61,7 +61,7 @@ namespace ERP_Service.Helpers
             // Estado and IdMedioPago are always set to these fixed values, whatever the stored
             // record holds.
             facturaProformaDTO.Estado = 1;
-            facturaProformaDTO.PlazoCreditoEnDias = shortValue;
+            facturaProformaDTO.PlazoCreditoEnDias = plazoCreditoEnDias;
             facturaProformaDTO.IdMedioPago = "01";
             // Line items are rebuilt by hand rather than by AutoMapper, so that each line's JSON
             // columns get unpacked.

@@ -51,7 +51,7 @@ namespace ERP_Service.Repositories
                 updated++;
                 if (!receptor.Estado)
                 {
-                    RemoveProduct(receptorToUpdate);
+                    RemoveReceptor(receptorToUpdate);
 
                     continue;
                 }
@@ -63,7 +63,7 @@ namespace ERP_Service.Repositories
             // dropped.
             foreach (var receptor in receptores.Where(x => !receptorIdsInDB.Contains(x.IdReceptor) && x.Estado))
             {
-                InsertProduct(receptor);
+                InsertReceptor(receptor);
                 added++;
             }
 
@@ -120,7 +120,7 @@ namespace ERP_Service.Repositories
             receptorToUpdate.Activo = receptor.Activo;
         }
 
-        private void InsertProduct(Receptor receptorToInsert)
+        private void InsertReceptor(Receptor receptorToInsert)
         {
             receptorToInsert.FechaRegistro = DateTime.Now;
             receptorToInsert.FechaModifica = DateTime.Now;
@@ -128,7 +128,7 @@ namespace ERP_Service.Repositories
             _context.Receptor.Add(receptorToInsert);
         }
 
-        private void RemoveProduct(Receptor receptorToRemove)
+        private void RemoveReceptor(Receptor receptorToRemove)
         {
             _context.Receptor.Remove(receptorToRemove);
         }
@@ -139,9 +139,7 @@ namespace ERP_Service.Repositories
         /// </summary>
         public IEnumerable<Receptor> Find(Expression<Func<Receptor, bool>> predicate)
         {
-            var query = _context.Receptor.Where(predicate);
-
-            return query;
+            return _context.Receptor.Where(predicate);
         }
 
         public Receptor GetFirstAsNoTracking(Expression<Func<Receptor, bool>> predicate)

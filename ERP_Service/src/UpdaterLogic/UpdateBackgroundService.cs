@@ -52,7 +52,7 @@ namespace ERP_Service.UpdaterLogic
                         {
                             _logger.Information("Nueva actualización disponible. Iniciando actualización...");
 
-                            if (!StopServiceAsync())
+                            if (!StopService())
                             {
                                 _logger.Error("No se pudo detener el servicio.");
                                 await Task.Delay(_checkInterval, stoppingToken);
@@ -61,7 +61,7 @@ namespace ERP_Service.UpdaterLogic
 
                             await ApplyUpdateAsync();
 
-                            if (!StartServiceAsync())
+                            if (!StartService())
                             {
                                 _logger.Error("No se pudo iniciar el servicio.");
                             }
@@ -177,7 +177,7 @@ namespace ERP_Service.UpdaterLogic
             }
             return false;
         }
-        private bool StopServiceAsync()
+        private bool StopService()
         {
             try
             {
@@ -267,7 +267,7 @@ namespace ERP_Service.UpdaterLogic
             return true;
         }
 
-        private bool StartServiceAsync()
+        private bool StartService()
         {
             try
             {

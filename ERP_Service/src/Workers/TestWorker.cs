@@ -4,6 +4,7 @@
  * two sends come close together and then one follows every 18 seconds (0.3 minutes). Each send
  * opens, writes to and closes the port, so nothing stays open between ticks.
  */
+using ERP_Service.Helpers;
 using ERP_Service.Repositories.Interfaces;
 using ERP_Service.SignalR;
 using Microsoft.AspNetCore.SignalR;
@@ -47,9 +48,9 @@ namespace ERP_Service.Workers
             {
                 return;
             }
-            // The reader must use the same settings: 19200 baud, 8 data bits, no parity and one
-            // stop bit.
-            SerialPort serialPort = new SerialPort(config.PuertoCOM, 19200, Parity.None, 8, StopBits.One);
+            // The reader must use the same settings: DefaultBaudRate (19200), 8 data bits, no parity
+            // and one stop bit.
+            SerialPort serialPort = new SerialPort(config.PuertoCOM, ScaleReaderService.DefaultBaudRate, Parity.None, 8, StopBits.One);
 
             try
             {

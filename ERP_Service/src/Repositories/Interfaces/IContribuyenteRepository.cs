@@ -4,7 +4,7 @@ namespace ERP_Service.Repositories.Interfaces
 {
     public interface IContribuyenteRepository
     {
-        void Save(List<Contribuyente> accesos);
+        void Save(List<Contribuyente> contribuyentes);
 
         byte[] GetLogo(int idContribuyente);
     }

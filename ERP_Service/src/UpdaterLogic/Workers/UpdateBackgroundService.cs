@@ -77,7 +77,7 @@ namespace ERP_Service.UpdaterLogic.Workers
 
                                 try
                                 {
-                                    if (StopServiceAsync())
+                                    if (StopService())
                                     {
                                         bool updated = await ApplyUpdateAsync(latestVersion, tempDirectory, extractPath);
 
@@ -95,7 +95,7 @@ namespace ERP_Service.UpdaterLogic.Workers
                                 {
                                     if (wasServiceRunning)
                                     {
-                                        if (StartServiceAsync())
+                                        if (StartService())
                                         {
                                             _logger.Information("Servicio reiniciado exitosamente.");
                                         }
@@ -221,7 +221,7 @@ namespace ERP_Service.UpdaterLogic.Workers
         /// <summary>
         /// Detiene el servicio.
         /// </summary>
-        private bool StopServiceAsync()
+        private bool StopService()
         {
             try
             {
@@ -382,7 +382,7 @@ namespace ERP_Service.UpdaterLogic.Workers
         /// <summary>
         /// Inicia el servicio.
         /// </summary>
-        private bool StartServiceAsync()
+        private bool StartService()
         {
             try
             {
