@@ -23,7 +23,7 @@ namespace ERP_Service.Controllers
         public IActionResult GetList(int idReceptor)
         {
             var user = GetUser();
-            var list = _receptorOtrosValoresRepository.Find(x=> x.IdReceptor == idReceptor).ToList();
+            var list = _receptorOtrosValoresRepository.Find(x=> x.IdReceptor == idReceptor && x.IdReceptorNavigation.IdContribuyente == user.IdContribuyente).ToList();
             return Ok(_mapper.Map<List<ReceptorOtrosValoresDTO>>(list));
         }
     }

@@ -191,9 +191,11 @@ public class EndpointsTests(ServiceFactory service)
 
         ReceptorOtrosValore Field(int id, int idReceptor, string nombreXml) =>
             new() { IdReceptorOtrosValores = id, IdReceptor = idReceptor, Nombre = nombreXml, IdTipoCampo = "01", NombreXml = nombreXml };
-        Seed(Field(603011, 603001, "OC"), Field(603012, 603001, "Prov"), Field(603013, 603002, "X"));
+        Seed(Field(603011, 603001, "OC"), Field(603012, 603001, "Prov"), Field(603013, 603002, "X"), Field(603111, 603101, "Ajeno"));
         Assert.Equal(["OC", "Prov"], Values(await Json(http.GetAsync("/ReceptorOtrosValores/GetList/603001")), "nombreXml"));
         Assert.Empty((await Json(http.GetAsync("/ReceptorOtrosValores/GetList/603099"))).AsArray());
+        // 603101 belongs to taxpayer 6031: its values are not the token's taxpayer's to read.
+        Assert.Empty((await Json(http.GetAsync("/ReceptorOtrosValores/GetList/603101"))).AsArray());
     }
 
     [Fact]
