@@ -1249,8 +1249,80 @@ namespace ERP_Service.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // The Down of 20250521052138_UpdateSyncDate, which runs before this one, already drops
-            // the other tables; these are the ones it leaves.
+            // Order matters: MySQL refuses to drop a table that another table's foreign key still
+            // references, so tables holding references are dropped before the tables they point
+            // to.
+            migrationBuilder.DropTable(
+                name: "ActividadEconomica");
+
+            migrationBuilder.DropTable(
+                name: "ConfiguracionServicio");
+
+            migrationBuilder.DropTable(
+                name: "ContribuyenteAdministracion");
+
+            migrationBuilder.DropTable(
+                name: "ContribuyenteUsuario");
+
+            migrationBuilder.DropTable(
+                name: "Descuentos");
+
+            migrationBuilder.DropTable(
+                name: "DetalleFacturaOffline");
+
+            migrationBuilder.DropTable(
+                name: "DetalleFacturaProformaOffline");
+
+            migrationBuilder.DropTable(
+                name: "FacturasFormato");
+
+            migrationBuilder.DropTable(
+                name: "FechaSincronizacion");
+
+            migrationBuilder.DropTable(
+                name: "ProductoEquivalencia");
+
+            migrationBuilder.DropTable(
+                name: "ProductoImpuesto");
+
+            migrationBuilder.DropTable(
+                name: "ProductoLineaPaquete");
+
+            migrationBuilder.DropTable(
+                name: "ProductoPrecio");
+
+            migrationBuilder.DropTable(
+                name: "ProductoPresentacion");
+
+            migrationBuilder.DropTable(
+                name: "ReceptorOtrosValores");
+
+            migrationBuilder.DropTable(
+                name: "Terminal");
+
+            migrationBuilder.DropTable(
+                name: "UsuarioAcceso");
+
+            // The offline invoice and quote headers come only after their detail tables above are
+            // gone.
+            migrationBuilder.DropTable(
+                name: "FacturaOffline");
+
+            migrationBuilder.DropTable(
+                name: "FacturaProformaOffline");
+
+            migrationBuilder.DropTable(
+                name: "Producto");
+
+            migrationBuilder.DropTable(
+                name: "Receptor");
+
+            migrationBuilder.DropTable(
+                name: "Sucursal");
+
+            migrationBuilder.DropTable(
+                name: "Usuario");
+
             migrationBuilder.DropTable(
                 name: "OrigenDocumento");
 
@@ -1259,6 +1331,11 @@ namespace ERP_Service.Migrations
 
             migrationBuilder.DropTable(
                 name: "TipoPrecio");
+
+            // Contribuyente goes last. Moving a parent table above its dependents would make this
+            // rollback fail partway.
+            migrationBuilder.DropTable(
+                name: "Contribuyente");
         }
     }
 }

@@ -26,4 +26,25 @@ public class ModelTests(ServiceFactory service)
         Assert.False(differ.HasDifferences(snapshotModel, model), string.Join("\n", differ.GetDifferences(snapshotModel, model)
             .Select(o => o.GetType().Name + " " + (o is ColumnOperation c ? c.Table + "." + c.Name : o.ToString()))));
     }
+
+    [Fact]
+    public void RollingBackUpdateSyncDate_DropsOnlyTheTableItCreated()
+    {
+        using var db = new AppDbContext(new DbContextOptionsBuilder<AppDbContext>()
+            .UseMySql(ServiceFactory.ConnectionString("erp_test_down_" + Guid.NewGuid().ToString("N")[..8]), ERP_Service.Helpers.MySqlServer.Version).Options);
+        try
+        {
+            db.Database.Migrate();
+            db.GetService<IMigrator>().Migrate("20250521000000_CreateBaseSchema");
+
+            var tables = db.Database.SqlQueryRaw<string>("SELECT TABLE_NAME AS Value FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE()").ToList();
+            Assert.Contains("Producto", tables);
+            Assert.Contains("Contribuyente", tables);
+            Assert.DoesNotContain("ContribuyenteActividadEconomica", tables);
+        }
+        finally
+        {
+            db.Database.EnsureDeleted();
+        }
+    }
 }
