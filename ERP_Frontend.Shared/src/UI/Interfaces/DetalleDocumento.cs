@@ -145,11 +145,17 @@ public class DetalleDocumento
                     // Actualizar Monto en impuestos_ventas
                     foreach (var impuesto in impuestos)
                     {
-                        // Every entry in impuestos receives the same combined bundle tax total.
-                        impuesto.Monto = impuestoTotal;
+                        // A single entry receives the whole bundle tax; with several, each entry
+                        // receives the tax of the parts with its own rate code.
+                        impuesto.Monto = impuestos.Count() == 1 ? impuestoTotal : Math.Round(lineasSurtido
+                            .Where(l => l.Impuestos != null)
+                            .SelectMany(l => l.Impuestos)
+                            .Where(i => i.CodigoTarifaIVASurtido == impuesto.CodigoTarifa)
+                            .Sum(i => i.MontoImpuestoSurtido) * cantidad, 5);
                     }
 
-                    return impuestoTotal;
+                    // As below, the exonerated amounts are taken off the net tax.
+                    return Math.Round(impuestoTotal - impuestos.Sum(i => i.MontoExoneracion.GetValueOrDefault()), 5);
                 }
             }
             catch

@@ -753,9 +753,8 @@ namespace ERP_Frontend.Shared.UI.Interfaces
         public short? IdTipoPrecioTerminal { get; set; }
 
         /// <summary>
-        /// Assortment amounts from the no-subject split are added once, without multiplying by
-        /// Cantidad, unlike the taxed and exempt totals. Plain service lines count when their tax
-        /// code passes ComputeNoSujeta.
+        /// Assortment amounts from the no-subject split are multiplied by Cantidad, like the taxed
+        /// and exempt totals. Plain service lines count when their tax code passes ComputeNoSujeta.
         /// </summary>
         public decimal? TotalServNoSujeto
         {
@@ -771,7 +770,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         {                            
                             var taxedParts = line.DetalleSurtidos.CalcularMontosSurtidoNoSujetosPorTipo();
                             servTaxedSubTotalIva = taxedParts.Item2;
-                            servTaxedSubTotal += servTaxedSubTotalIva;
+                            servTaxedSubTotal += servTaxedSubTotalIva * line.Cantidad;
                         }
                         else
                         {
@@ -802,7 +801,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
             set { _totalServNoSujeto = value; }
         }
         /// <summary>
-        /// Goods counterpart of TotalServNoSujeto. It uses Item1 of the split, also without
+        /// Goods counterpart of TotalServNoSujeto. It uses Item1 of the split, also times
         /// Cantidad.
         /// </summary>
         public decimal? TotalMercNoSujeta
@@ -819,7 +818,7 @@ namespace ERP_Frontend.Shared.UI.Interfaces
                         {
                             var taxedParts = line.DetalleSurtidos.CalcularMontosSurtidoNoSujetosPorTipo();
                             mercTaxedSubTotalIva = taxedParts.Item1;
-                            mercTaxedSubTotal += mercTaxedSubTotalIva;
+                            mercTaxedSubTotal += mercTaxedSubTotalIva * line.Cantidad;
                         }
                         else
                         {
