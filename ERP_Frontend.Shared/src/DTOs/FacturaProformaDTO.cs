@@ -279,13 +279,16 @@ namespace ERP_Frontend.Shared.DTOs
             FacturaProformaReferencia.ToList().ForEach(x => x.IdFacturaProforma = 0);
             MedioPagoFacturaProformas.ToList().ForEach(x => x.IdFacturaProforma = 0);
 
-            // Limpiar IDs de descuentos en detalles
+            // Limpiar IDs de detalles, sus impuestos, códigos y descuentos
             DetalleFacturaProformas.ToList().ForEach(detalle =>
             {
+                detalle.IdFacturaProforma = 0;
+                detalle.ImpuestoFacturaProformas.ToList().ForEach(x => x.IdFacturaProforma = 0);
+                detalle.DetalleFacturaProformaCodigos.ToList().ForEach(x => x.IdFacturaProforma = 0);
                 detalle.FacturaProformaDescuentos.ToList().ForEach(descuento =>
                 {
                     descuento.IdFacturaProformaDescuento = 0;
-                    this.IdFactura = null;
+                    descuento.IdFacturaProforma = 0;
                 });
             });
         }
