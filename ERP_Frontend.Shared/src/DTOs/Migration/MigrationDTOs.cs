@@ -155,12 +155,12 @@ namespace ERP_Frontend.Shared.DTOs.Migration
             string? defaultIdTipoImpuesto = null,
             string? defaultIdTarifaImpuesto = null)
         {
-            // When no default is passed, the fallbacks are 34, 2, 1 and 1. IdSucursal is parsed
-            // with int.Parse, so a null or non-numeric branch value throws.
+            // When no default is passed, the fallbacks are branch 001, 34, 2, 1 and 1. IdSucursal is
+            // parsed with int.Parse, so a non-numeric branch value throws.
             return variable switch
             {
                 MigrationVariable.IdContribuyente => idContribuyente,
-                MigrationVariable.IdSucursal => int.Parse(idSucursal??null),
+                MigrationVariable.IdSucursal => int.Parse(idSucursal ?? "001"),
                 MigrationVariable.IdUsuario => idUsuario,
                 MigrationVariable.DefaultIdMoneda => defaultIdMoneda ?? 34,
                 MigrationVariable.DefaultUnidadMedida => decimal.Parse(defaultUnidadMedida ?? "2"),
