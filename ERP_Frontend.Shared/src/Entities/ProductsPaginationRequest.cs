@@ -3,7 +3,7 @@
  * activation state, tax code needs, and a linked taxpayer and branch. The integer filters go
  * through NullableIntConverter when handled by System.Text.Json; the booleans and strings use
  * default handling. Two state filters are always sent together: tipoBusqueda starts at 1 and
- * activo starts at false, not null.
+ * activo starts at null, both meaning all products.
  */
 using ERP_Frontend.Shared.Extensions;
 using System.Text.Json.Serialization;
@@ -65,6 +65,6 @@ namespace ERP_Frontend.Shared.Entities
         /// <summary>
         /// Indica si el filtro por tipo de búsqueda es: null = Todos, true = Activados, false = Desactivados
         /// </summary>      
-        public bool? activo { get; set; } = false;
+        public bool? activo { get; set; } = null;
     }
 }
