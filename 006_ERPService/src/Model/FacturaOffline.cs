@@ -122,13 +122,13 @@ public partial class FacturaOffline
 
     public string FacturaOtroCargoJSON { get; set; } = null!;
 
-    public byte? ECodigoPais { get; set; }
+    public int? ECodigoPais { get; set; }
 
-    public byte? ENumTelefono { get; set; }
+    public int? ENumTelefono { get; set; }
 
-    public byte? EFaxCodigoPais { get; set; }
+    public int? EFaxCodigoPais { get; set; }
 
-    public byte? EFaxNumTelefono { get; set; }
+    public int? EFaxNumTelefono { get; set; }
 
     public byte? EProvincia { get; set; }
 
@@ -152,11 +152,11 @@ public partial class FacturaOffline
 
     public byte? RProvincia { get; set; }
 
-    public byte? RCodigoPais { get; set; }
+    public int? RCodigoPais { get; set; }
 
-    public byte? RFaxCodigoPais { get; set; }
+    public int? RFaxCodigoPais { get; set; }
 
-    public byte? RFaxNumTelefono { get; set; }
+    public int? RFaxNumTelefono { get; set; }
 
     public byte? RCanton { get; set; }
 
@@ -164,7 +164,7 @@ public partial class FacturaOffline
 
     public byte? RBarrio { get; set; }
 
-    public byte? RNumTelefono { get; set; }
+    public int? RNumTelefono { get; set; }
 
     public string? ROtrasSenas { get; set; }
 
