@@ -134,22 +134,22 @@ public class DetalleDocumento
                 if (lineasSurtido != null && lineasSurtido.Any())
                 {
                     // ✅ Sumar impuestos_surtidos de todas las líneas
-                    var sumaImpuestosSurtido = lineasSurtido
+                    var impuestosSurtido = lineasSurtido
                         .Where(l => l.Impuestos != null)
                         .SelectMany(l => l.Impuestos)
-                        .Sum(i => i.MontoImpuestoSurtido);
+                        .ToList();
+                    var sumaImpuestosSurtido = impuestosSurtido.Sum(i => i.MontoImpuestoSurtido);
 
                     // Aplicar cantidad
                     var impuestoTotal = Math.Round(sumaImpuestosSurtido * cantidad, 5);
 
                     // Actualizar Monto en impuestos_ventas
+                    // A single entry receives the whole bundle tax; with several, each entry
+                    // receives the tax of the parts with its own rate code.
+                    bool unaSolaEntrada = impuestos.Count() == 1;
                     foreach (var impuesto in impuestos)
                     {
-                        // A single entry receives the whole bundle tax; with several, each entry
-                        // receives the tax of the parts with its own rate code.
-                        impuesto.Monto = impuestos.Count() == 1 ? impuestoTotal : Math.Round(lineasSurtido
-                            .Where(l => l.Impuestos != null)
-                            .SelectMany(l => l.Impuestos)
+                        impuesto.Monto = unaSolaEntrada ? impuestoTotal : Math.Round(impuestosSurtido
                             .Where(i => i.CodigoTarifaIVASurtido == impuesto.CodigoTarifa)
                             .Sum(i => i.MontoImpuestoSurtido) * cantidad, 5);
                     }
